@@ -1,0 +1,210 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
+using VectorDraw.Professional.Components;
+using VectorDraw.Professional.Constants;
+using VectorDraw.Professional.vdCollections;
+using VectorDraw.Professional.vdFigures;
+using VectorDraw.Professional.vdObjects;
+using Xunit;
+using 数据结构;
+using 自定义实体;
+using 料仓;
+
+namespace Silo.Tests
+{
+    /// <summary>
+    /// One test a job, each run as the main window joins the drawings.
+    /// </summary>
+    public class JobTests
+    {
+        [Fact]
+        public void J1_MainWindowOpensTheThreeDrawingsOfANewSet()
+        {
+            frmMain main = Drawings.NewSet();
+
+            Assert.Equal(3, main.MdiChildren.Length);
+            Assert.Single(Drawings.Doc(main.图纸.总图).ActiveLayOut.Entities.OfType<料仓罐壁>());
+            Assert.Equal(4, Drawings.Doc(main.图纸.详图).ActiveLayOut.Entities.OfType<vdInsert>().Count());
+            Assert.Single(Drawings.Doc(main.图纸.接管).ActiveLayOut.Entities.OfType<ParamModal.Param接管>());
+            main.Close();
+        }
+
+        [Fact]
+        public void J2_GeneralDrawingShowsItsViewsAndComputedLabels()
+        {
+            frmMain main = Drawings.NewSet();
+            vdDocument doc = Drawings.Doc(main.图纸.总图);
+
+            Drawings.Find<料仓罐底>(doc);
+            Drawings.Find<顶视图>(doc);
+            Drawings.Find<接管列表>(doc);
+            Drawings.Find<管口表>(doc);
+            Assert.Equal("常压", Drawings.Text(doc, 7));
+            // Roof plate: π·6500²/4/cos15°·6·8700/1e9 and edge angle: π·6500·728.8·8700/1e9.
+            Assert.Equal("1793", Drawings.Text(doc, 11));
+            Assert.Equal("129", Drawings.Text(doc, 13));
+            // π·(3270²−3250²)·1000·8700/1e9 = 3564 kg for the first 1000 high, 20 thick band.
+            Assert.Equal(",筒体 DN6500 L=1000 S=20,1,aaaa,3564,3564", Drawings.Find<材料列表>(doc).材料[0]);
+            main.Close();
+        }
+
+        [Fact]
+        public void J3_UpdateTakesTheBandsTopViewAndDiameterFromThePanel()
+        {
+            frmMain main = Drawings.NewSet();
+            ListView bands = Drawings.Field<ListView>(Drawings.Field<Control>(main, "fdTongTi"), "lvGuanBiFD");
+            bands.Items[0].SubItems[1].Text = "1500";
+            Drawings.Field<TextBox>(Drawings.Field<Control>(main, "dingST"), "tbzongjingeshu").Text = "8";
+            main.图纸.总图.罐内直径 = 7000;
+
+            Drawings.Field<Button>(main, "btnUpdate").PerformClick();
+
+            vdDocument doc = Drawings.Doc(main.图纸.总图);
+            Assert.Equal("1500;20;aaaa", main.图纸.总图.筒体分带[0]);
+            Assert.Equal(",筒体 DN7000 L=1500 S=20,1,aaaa,5756,5756", Drawings.Find<材料列表>(doc).材料[0]);
+            // Hoop ribs: 2·2100·tan(π/8) long, one per longitudinal rib.
+            Assert.Contains(",环向筋  L=1740,8,,0,0", Drawings.Find<材料列表>(doc).材料);
+            Assert.Equal("2080", Drawings.Text(doc, 11));
+            main.Close();
+        }
+
+        [Fact]
+        public void J4_DetailBlockParametersAreEditedAndReevaluated()
+        {
+            frmMain main = Drawings.NewSet();
+            frmXiangTuChild form = (frmXiangTuChild)main.图纸.详图.窗体;
+            vdInsert lug = Drawings.Doc(main.图纸.详图).ActiveLayOut.Entities.OfType<vdInsert>().First();
+            Drawings.Pick(form, lug);
+            C1FlexGrid grid = Drawings.Field<C1FlexGrid>(form, "gridParam");
+            Assert.Equal("xt01", lug.Block.Name);
+            Assert.Equal(6, grid.Rows.Count);
+            Drawings.Edit(grid, Drawings.RowOf(grid, "B"), 2, "240");
+            Drawings.Raise(form, "btnRefresh_Click", form, EventArgs.Empty);
+
+            vdDocumentComponent evaluated = new vdDocumentComponent();
+            evaluated.Document.Open(Application.StartupPath + "\\Data\\temp\\xt01.vdcl");
+            Assert.Equal("240", Drawings.Text(evaluated.Document, 10));
+            main.Close();
+        }
+
+        [Fact]
+        public void J5_NozzleParametersLabelsAndFlangeSelection()
+        {
+            frmMain main = Drawings.NewSet();
+            frmJieGuanChild form = (frmJieGuanChild)main.图纸.接管.窗体;
+            vdDocument doc = Drawings.Doc(main.图纸.接管);
+            C1FlexGrid grid = Drawings.Field<C1FlexGrid>(form, "gridParam");
+
+            Drawings.Edit(grid, Drawings.RowOf(grid, "jg_DN"), 2, "150");
+            // A string parameter (ParamType 1) is sent quoted, or the label would stay.
+            Drawings.Edit(grid, Drawings.RowOf(grid, "jg_yongtu"), 2, "出料口");
+            Drawings.Raise(form, "btnRefresh_Click", form, EventArgs.Empty);
+            Assert.Equal("DN150", Drawings.Text(doc, 10));
+            Assert.Equal("出料口", Drawings.Text(doc, 8));
+
+            ParamModal.Param接管 nozzle = Drawings.Find<ParamModal.Param接管>(doc);
+            Drawings.Pick(form, nozzle);
+            PropertyGrid properties = Drawings.Field<PropertyGrid>(form, "propertyGrid1");
+            Assert.IsType<ParamModal.p接管>(properties.SelectedObject);
+            DBDataDataSet db = new DBDataDataSet();
+            db.ReadXml(Application.StartupPath + "\\Data\\DBData.xml");
+            DBDataDataSet.法兰数据Row row = db.法兰数据.Rows.Cast<DBDataDataSet.法兰数据Row>().OrderByDescending(r => r.D).First();
+            form.SetFigProperty(properties.SelectedObject, null);
+            Assert.NotEqual(row.D, nozzle.法兰外径);
+            form.SetFigProperty(properties.SelectedObject, row);
+            Assert.Equal(row.D, nozzle.法兰外径);
+            Assert.Equal(row.jgdn, nozzle.管外直径);
+            main.Close();
+        }
+
+        [Fact]
+        public void J6_LayerSettingsFileIsAppliedToTheNextTemplate()
+        {
+            string cfg = Application.StartupPath + "\\layers.cfg";
+            File.WriteAllText(cfg, "2外轮廓线,-1023410174,DASHED2,50\n");
+            try
+            {
+                frmMain main = Drawings.NewSet();
+                vdDocument doc = Drawings.Doc(main.图纸.总图);
+                Assert.Equal(-1023410174, doc.Layers.FindName("2外轮廓线").PenColor.ToInt32());
+                Assert.Equal("DASHED2", doc.Layers.FindName("2外轮廓线").LineType.ToString());
+                Assert.Equal((VdConstLineWeight)50, doc.Layers.FindName("2外轮廓线").LineWeight);
+                main.Close();
+            }
+            finally
+            {
+                File.Delete(cfg);
+            }
+        }
+
+        [Fact]
+        public void J7_TextStyleSettingsFileIsAppliedToTheNextTemplate()
+        {
+            string cfg = Application.StartupPath + "\\fontstyles.cfg";
+            File.WriteAllText(cfg, "中文,simplex.shx,,5,0.8\n");
+            try
+            {
+                frmMain main = Drawings.NewSet();
+                vdDocument doc = Drawings.Doc(main.图纸.总图);
+                Assert.Equal("simplex.shx", doc.TextStyles.FindName("中文").FontFile);
+                Assert.Equal("", doc.TextStyles.FindName("中文").BigFontFile);
+                Assert.Equal(5, doc.TextStyles.FindName("中文").Height);
+                Assert.Equal(0.8, doc.TextStyles.FindName("中文").WidthFactor);
+                main.Close();
+            }
+            finally
+            {
+                File.Delete(cfg);
+            }
+        }
+
+        [Fact]
+        public void J8_PrintPreviewDrawsTheActiveDrawing()
+        {
+            frmMain main = Drawings.NewSet();
+            frmPrintPreview preview = new frmPrintPreview();
+            preview.InitializeExtra(Drawings.Doc(main.图纸.总图).ActionLayout.Printer);
+
+            Bitmap image = (Bitmap)Drawings.Field<PictureBox>(preview, "picPreview").Image;
+            bool drawn = false;
+            for (int x = 0; x < image.Width && !drawn; x += 2)
+            {
+                for (int y = 0; y < image.Height && !drawn; y += 2)
+                {
+                    drawn = image.GetPixel(x, y).GetBrightness() < 0.3f;
+                }
+            }
+            Assert.True(drawn);
+            preview.Dispose();
+            main.Close();
+        }
+
+        [Fact]
+        public void J9_SavedSetOpensWithItsParametersAndDrawings()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "silo-j9.lc");
+            frmMain main = Drawings.NewSet();
+            main.图纸.总图.罐内直径 = 7000;
+            main.图纸.接管.参数表["jg_DN"] = "150";
+            main.图纸.Update();
+            main.保存(file);
+            main.Close();
+
+            frmMain opened = new frmMain();
+            opened.Show();
+            opened.打开(file);
+            File.Delete(file);
+
+            Assert.Equal(7000, opened.图纸.总图.罐内直径);
+            Assert.Equal(5, opened.图纸.总图.筒体分带.Count);
+            Assert.Equal("2080", Drawings.Text(Drawings.Doc(opened.图纸.总图), 11));
+            Assert.Equal("DN150", Drawings.Text(Drawings.Doc(opened.图纸.接管), 10));
+            Assert.Equal(4, Drawings.Doc(opened.图纸.详图).ActiveLayOut.Entities.OfType<vdInsert>().Count());
+            opened.Close();
+        }
+    }
+}
