@@ -113,40 +113,6 @@ namespace VectorDraw.Render
         }
     }
 
-    /// <summary>Shared text measure: local box (before rotation, x along the text) for the justification.</summary>
-    internal static class TextLayout
-    {
-        internal static double EstimateWidth(string text, double height, double widthFactor)
-        {
-            double w = 0;
-            foreach (char c in text ?? "") w += c >= 0x2E80 ? 1.0 : 0.72;
-            return w * height * (widthFactor > 0 ? widthFactor : 1);
-        }
-
-        internal static double HorOffset(VdConstHorJust hor, double width)
-        {
-            switch (hor)
-            {
-                case VdConstHorJust.VdTextHorCenter:
-                case VdConstHorJust.VdTextAlignCenter:
-                case VdConstHorJust.VdTextMid: return -width / 2;
-                case VdConstHorJust.Right: return -width;
-                default: return 0;
-            }
-        }
-
-        /// <summary>Where the baseline lies relative to the insertion point (upwards positive).</summary>
-        internal static double BaselineOffset(VdConstVerJust ver, double height)
-        {
-            switch (ver)
-            {
-                case VdConstVerJust.VdTextAlignVCenter: return -height / 2;
-                case VdConstVerJust.Top: return -height;
-                default: return 0;
-            }
-        }
-    }
-
     /// <summary>Draws the emitted primitives with GDI+.</summary>
     internal sealed class GdiSink : IPrimitiveSink
     {
@@ -204,7 +170,7 @@ namespace VectorDraw.Render
             if (capPx < 1.5 || capPx > 5000) return;
             if (!(widthFactor > 0)) widthFactor = 1;
             PointF at = map.ToScreen(insertion.x, insertion.y);
-            double reach = capPx * (TextLayout.EstimateWidth(text, 1, widthFactor) + 2);
+            double reach = capPx * (TextMeasure.Width(text, 1, widthFactor) + 2);
             if (!Visible(at.X - reach, at.Y - reach, at.X + reach, at.Y + reach)) return;
             FontFamily family = TextFamily;
             float em = (float)(capPx / 0.72);
@@ -215,8 +181,8 @@ namespace VectorDraw.Render
             {
                 fmt.FormatFlags |= StringFormatFlags.NoWrap | StringFormatFlags.NoClip;
                 float width = g.MeasureString(text, font, new PointF(0, 0), fmt).Width;
-                float x = (float)TextLayout.HorOffset(hor, width);
-                float y = (float)(-TextLayout.BaselineOffset(ver, capPx)) - ascent;
+                float x = (float)TextMeasure.HorOffset(hor, width);
+                float y = (float)(-TextMeasure.BaselineOffset(ver, capPx)) - ascent;
                 System.Drawing.Drawing2D.Matrix old = g.Transform;
                 g.TranslateTransform(at.X, at.Y);
                 if (rotation != 0) g.RotateTransform((float)(-rotation * 180 / Math.PI));
@@ -297,8 +263,8 @@ namespace VectorDraw.Render
                          VdConstHorJust hor, VdConstVerJust ver, Color color)
         {
             if (string.IsNullOrEmpty(text) || insertion == null) return;
-            double w = TextLayout.EstimateWidth(text, height, widthFactor);
-            double x0 = TextLayout.HorOffset(hor, w), y0 = TextLayout.BaselineOffset(ver, height);
+            double w = TextMeasure.Width(text, height, widthFactor);
+            double x0 = TextMeasure.HorOffset(hor, w), y0 = TextMeasure.BaselineOffset(ver, height);
             double dx = qx - insertion.x, dy = qy - insertion.y;
             double c = Math.Cos(-rotation), s = Math.Sin(-rotation);
             double lx = dx * c - dy * s, ly = dx * s + dy * c;
