@@ -47,6 +47,9 @@ namespace 自定义实体
             vdraw.EnsureDocument();
             document = vdraw.ActiveDocument;
             FillFontList();
+            // Under Mono a list view reports no selected item until its handle exists, so the
+            // first style would be shown without its big font.
+            IntPtr listHandle = lvFontStyles.Handle;
             FillFontStyleList();
         }
         private void btnCancel_Click(object sender, System.EventArgs e)
