@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.IO;
 using System.Windows.Forms;
 
 namespace 自定义实体
@@ -17,13 +16,17 @@ namespace 自定义实体
         public frmSelFL()
         {
             InitializeComponent();
-
-            // A missing data file leaves the list empty.
-            if (File.Exists(Application.StartupPath + "\\Data\\DBData.xml"))
-            {
-                dataDB.ReadXml(Application.StartupPath + "\\Data\\DBData.xml");
-            }
+            dataDB.ReadXml(Application.StartupPath + "\\Data\\DBData.xml");
             gridFL.DataSource = dataDB.法兰数据;
+        }
+
+        /// <summary>
+        /// The list opens with no row chosen, so OK without a pick changes nothing.
+        /// </summary>
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            gridFL.ClearSelection();
         }
 
         public 数据结构.DBDataDataSet.法兰数据Row 当前法兰参数
