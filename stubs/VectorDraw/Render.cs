@@ -147,7 +147,7 @@ namespace VectorDraw.Render
         public void Arc(gPoint center, double radius, double startAngle, double endAngle, Color color)
         {
             if (center == null || !(radius > 0)) return;
-            double span = ArcSpan(startAngle, endAngle);
+            double span = Emitter.Span(startAngle, endAngle);
             double rpx = radius * map.Scale;
             PointF c = map.ToScreen(center.x, center.y);
             if (!Visible(c.X - rpx, c.Y - rpx, c.X + rpx, c.Y + rpx)) return;
@@ -219,14 +219,6 @@ namespace VectorDraw.Render
             RectangleF clip = g.VisibleClipBounds;
             return x1 >= clip.Left - 2 && x0 <= clip.Right + 2 && y1 >= clip.Top - 2 && y0 <= clip.Bottom + 2;
         }
-
-        internal static double ArcSpan(double a0, double a1)
-        {
-            double span = a1 - a0;
-            while (span <= 1e-12) span += 2 * Math.PI;
-            while (span > 2 * Math.PI + 1e-9) span -= 2 * Math.PI;
-            return span;
-        }
     }
 
     /// <summary>Measures the distance (drawing units) from a point to the primitives emitted.</summary>
@@ -246,7 +238,7 @@ namespace VectorDraw.Render
         {
             if (center == null) return;
             double dx = qx - center.x, dy = qy - center.y;
-            double span = GdiSink.ArcSpan(startAngle, endAngle);
+            double span = Emitter.Span(startAngle, endAngle);
             double rel = Math.Atan2(dy, dx) - startAngle;
             while (rel < 0) rel += 2 * Math.PI;
             while (rel >= 2 * Math.PI) rel -= 2 * Math.PI;
