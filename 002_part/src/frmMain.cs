@@ -198,6 +198,19 @@ namespace 料仓
             Close();
         }
 
+        /// <summary>
+        /// Until a set is open the top view's boxes are empty and refuse validation; the window
+        /// closes anyway.
+        /// </summary>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            if (tuzhi == null)
+            {
+                e.Cancel = false;
+            }
+            base.OnFormClosing(e);
+        }
+
         private void mnuLayers_Click(object sender, EventArgs e)
         {
             using (frmLayersSet frm = new frmLayersSet())

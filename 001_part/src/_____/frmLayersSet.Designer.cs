@@ -52,16 +52,19 @@ namespace 自定义实体
                                 clr.SetUnRegisterDocument(mDocument);
                                 clr.FromInt32(layer.Color);
                                 vdColor clr1 = clr.Clone() as vdColor;
-                                (new VectorDraw.Professional.Dialogs.frmColor(clr1)).ShowDialog(this);
+                                DialogResult colorResult = (new VectorDraw.Professional.Dialogs.frmColor(clr1)).ShowDialog(this);
                                 Application.DoEvents();
 
                                 //color all cheked layers to assign color
-                                foreach (ListViewItem itm in lstLayers.Items)
+                                if (colorResult == DialogResult.OK)
                                 {
-                                    if (itm.ToolTipText.Equals("ON"))
+                                    foreach (ListViewItem itm in lstLayers.Items)
                                     {
-                                        CustomLayers tmpLayer = itm.Tag as CustomLayers;
-                                        tmpLayer.Color = clr1.ToInt32();
+                                        if (itm.ToolTipText.Equals("ON"))
+                                        {
+                                            CustomLayers tmpLayer = itm.Tag as CustomLayers;
+                                            tmpLayer.Color = clr1.ToInt32();
+                                        }
                                     }
                                 }
 
@@ -87,15 +90,18 @@ namespace 自定义实体
                             case "lineweight":
                                 VectorDraw.Professional.Dialogs.GetLineWeightDialog frm1 = VectorDraw.Professional.Dialogs.GetLineWeightDialog.Show(mDocument, this, (VectorDraw.Professional.Constants.VdConstLineWeight)layer.LineWeight, false);
                                 Application.DoEvents();
-                                layer.LineWeight = (int)frm1.finalSelected;
-
-                                //Lineweight all cheked layers to assign lineweight
-                                foreach (ListViewItem itm in lstLayers.Items)
+                                if (frm1.DialogResult == DialogResult.OK)
                                 {
-                                    if (itm.ToolTipText.Equals("ON"))
+                                    layer.LineWeight = (int)frm1.finalSelected;
+
+                                    //Lineweight all cheked layers to assign lineweight
+                                    foreach (ListViewItem itm in lstLayers.Items)
                                     {
-                                        CustomLayers tmpLayer = itm.Tag as CustomLayers;
-                                        tmpLayer.LineWeight = layer.LineWeight;
+                                        if (itm.ToolTipText.Equals("ON"))
+                                        {
+                                            CustomLayers tmpLayer = itm.Tag as CustomLayers;
+                                            tmpLayer.LineWeight = layer.LineWeight;
+                                        }
                                     }
                                 }
                                 break;

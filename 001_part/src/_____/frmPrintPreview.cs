@@ -172,6 +172,7 @@ namespace 自定义实体{
 
     	private void btnExit_Click(object sender, EventArgs e)
     	{
+    		this.DialogResult=DialogResult.Cancel;
     		this.Close();
     	}
     }
