@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -9,6 +10,7 @@ using VectorDraw.Professional.Constants;
 using VectorDraw.Professional.vdCollections;
 using VectorDraw.Professional.vdFigures;
 using VectorDraw.Professional.vdObjects;
+using VectorDraw.Professional.vdPrimaries;
 using Xunit;
 using 数据结构;
 using 自定义实体;
@@ -122,43 +124,57 @@ namespace Silo.Tests
         }
 
         [Fact]
-        public void J6_LayerSettingsFileIsAppliedToTheNextTemplate()
+        public void J6_LayerDialogSettingsAreAppliedToTheNextTemplate()
         {
-            string cfg = Application.StartupPath + "\\layers.cfg";
-            File.WriteAllText(cfg, "2外轮廓线,-1023410174,DASHED2,50\n");
             try
             {
+                frmLayersSet dialog = new frmLayersSet();
+                dialog.Show();
+                // The colour, line type and line weight clicks store the picked values in the item's layer.
+                CustomLayers edited = (CustomLayers)Drawings.Field<ListView>(dialog, "lstLayers").Items["2外轮廓线"].Tag;
+                edited.Color = -1023410174;
+                edited.LineType = "DASHED2";
+                edited.LineWeight = 50;
+                Drawings.Field<Button>(dialog, "btnOK").PerformClick();
+
                 frmMain main = Drawings.NewSet();
-                vdDocument doc = Drawings.Doc(main.图纸.总图);
-                Assert.Equal(-1023410174, doc.Layers.FindName("2外轮廓线").PenColor.ToInt32());
-                Assert.Equal("DASHED2", doc.Layers.FindName("2外轮廓线").LineType.ToString());
-                Assert.Equal((VdConstLineWeight)50, doc.Layers.FindName("2外轮廓线").LineWeight);
+                vdLayer layer = Drawings.Doc(main.图纸.总图).Layers.FindName("2外轮廓线");
+                Assert.Equal(-1023410174, layer.PenColor.ToInt32());
+                Assert.Equal("DASHED2", layer.LineType.ToString());
+                Assert.Equal((VdConstLineWeight)50, layer.LineWeight);
                 main.Close();
             }
             finally
             {
-                File.Delete(cfg);
+                File.Delete(Application.StartupPath + "\\layers.cfg");
             }
         }
 
         [Fact]
-        public void J7_TextStyleSettingsFileIsAppliedToTheNextTemplate()
+        public void J7_TextStyleDialogSettingsAreAppliedToTheNextTemplate()
         {
-            string cfg = Application.StartupPath + "\\fontstyles.cfg";
-            File.WriteAllText(cfg, "中文,simplex.shx,,5,0.8\n");
             try
             {
+                // The dialog opens with its first style, 中文, in the editors; 确定 stores them in it.
+                frmFontStyleSet dialog = new frmFontStyleSet();
+                dialog.Show();
+                Drawings.Field<ComboBox>(dialog, "cbxFont").SelectedItem = "simplex.shx";
+                Drawings.Field<CheckBox>(dialog, "cbBigFont").Checked = false;
+                Drawings.Field<TextBox>(dialog, "tbFontHeight").Text = "5";
+                Drawings.Field<TextBox>(dialog, "tbFontWidthFactor").Text = "0.8";
+                Drawings.Field<Button>(dialog, "btnOK").PerformClick();
+
                 frmMain main = Drawings.NewSet();
-                vdDocument doc = Drawings.Doc(main.图纸.总图);
-                Assert.Equal("simplex.shx", doc.TextStyles.FindName("中文").FontFile);
-                Assert.Equal("", doc.TextStyles.FindName("中文").BigFontFile);
-                Assert.Equal(5, doc.TextStyles.FindName("中文").Height);
-                Assert.Equal(0.8, doc.TextStyles.FindName("中文").WidthFactor);
+                vdTextstyle style = Drawings.Doc(main.图纸.总图).TextStyles.FindName("中文");
+                Assert.Equal("simplex.shx", style.FontFile);
+                Assert.Equal("", style.BigFontFile);
+                Assert.Equal(5, style.Height);
+                Assert.Equal(0.8, style.WidthFactor);
                 main.Close();
             }
             finally
             {
-                File.Delete(cfg);
+                File.Delete(Application.StartupPath + "\\fontstyles.cfg");
             }
         }
 
@@ -166,21 +182,29 @@ namespace Silo.Tests
         public void J8_PrintPreviewDrawsTheActiveDrawing()
         {
             frmMain main = Drawings.NewSet();
-            frmPrintPreview preview = new frmPrintPreview();
-            preview.InitializeExtra(Drawings.Doc(main.图纸.总图).ActionLayout.Printer);
-
-            Bitmap image = (Bitmap)Drawings.Field<PictureBox>(preview, "picPreview").Image;
-            bool drawn = false;
-            for (int x = 0; x < image.Width && !drawn; x += 2)
-            {
-                for (int y = 0; y < image.Height && !drawn; y += 2)
-                {
-                    drawn = image.GetPixel(x, y).GetBrightness() < 0.3f;
-                }
-            }
-            Assert.True(drawn);
-            preview.Dispose();
+            int drawing = DarkPixelsInPreview(Drawings.Doc(main.图纸.总图));
+            // An empty document's preview has only the sheet's outline.
+            int sheet = DarkPixelsInPreview(new vdDocumentComponent().Document);
+            Assert.True(drawing > 2 * sheet, drawing + " dark pixels, the bare sheet " + sheet);
             main.Close();
+        }
+
+        private static int DarkPixelsInPreview(vdDocument doc)
+        {
+            using (frmPrintPreview preview = new frmPrintPreview())
+            {
+                preview.InitializeExtra(doc.ActionLayout.Printer);
+                Bitmap image = (Bitmap)Drawings.Field<PictureBox>(preview, "picPreview").Image;
+                int dark = 0;
+                for (int x = 0; x < image.Width; x++)
+                {
+                    for (int y = 0; y < image.Height; y++)
+                    {
+                        dark += image.GetPixel(x, y).GetBrightness() < 0.3f ? 1 : 0;
+                    }
+                }
+                return dark;
+            }
         }
 
         [Fact]
@@ -189,7 +213,7 @@ namespace Silo.Tests
             string file = Path.Combine(Path.GetTempPath(), "silo-j9.lc");
             frmMain main = Drawings.NewSet();
             main.图纸.总图.罐内直径 = 7000;
-            main.图纸.接管.参数表["jg_DN"] = "150";
+            Drawings.Field<Hashtable>(main.图纸.接管, "values")["jg_DN"] = "150";
             main.图纸.Update();
             main.保存(file);
             main.Close();

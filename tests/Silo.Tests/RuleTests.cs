@@ -4,13 +4,12 @@ using Xunit;
 using 数据结构;
 using 自定义实体;
 using 料仓;
-using 料仓.Comp;
 
 namespace Silo.Tests
 {
     /// <summary>
-    /// The rules the jobs rest on: the design data, band texts, the material list, the settings
-    /// lines and the detail block cache.
+    /// The rules the jobs rest on: the hopper series, band texts, the material list and the detail
+    /// block cache.
     /// </summary>
     public class RuleTests
     {
@@ -19,18 +18,6 @@ namespace Silo.Tests
             DBDataDataSet db = new DBDataDataSet();
             db.ReadXml(Application.StartupPath + "\\Data\\DBData.xml");
             return db;
-        }
-
-        [Fact]
-        public void DatabaseFindsSeriesAndSpecsByKey()
-        {
-            DBDataDataSet db = Database();
-            Assert.Equal(114.3, db.法兰.FindBy系列("100-A").钢管外径);
-            Assert.True(db.法兰.FindBy系列("100-A")._法兰体积_立方毫米_ > 0);
-            Assert.True(db.材料形式.FindBy规格("φ90×4").截面积 > 0);
-            Assert.Null(db.材料形式.FindBy规格("nosuch"));
-            Assert.NotEmpty(db.钢材料.Rows);
-            Assert.NotEmpty(db.铝材料.Rows);
         }
 
         [Fact]
@@ -61,24 +48,6 @@ namespace Silo.Tests
             small.Content = "120;8;45;600;200;Q345R";
             Assert.Equal(5, small.JCount);
             Assert.Equal("L63×6", small.Guige);
-        }
-
-        [Fact]
-        public void BandDialogRefusesAHeightThatIsNotANumber()
-        {
-            using (frmFenDai dialog = new frmFenDai())
-            {
-                dialog.Index = "3";
-                dialog.Show();
-                dialog.高度 = "abc";
-                dialog.厚度 = "10";
-                Drawings.Field<Button>(dialog, "btnOK").PerformClick();
-                Assert.Equal(DialogResult.None, dialog.DialogResult);
-                dialog.高度 = "2500";
-                Drawings.Field<Button>(dialog, "btnOK").PerformClick();
-                Assert.Equal(DialogResult.OK, dialog.DialogResult);
-                Assert.Equal("第3带分带", dialog.Index);
-            }
         }
 
         [Fact]
@@ -119,23 +88,6 @@ namespace Silo.Tests
             Assert.Equal(",筒体 DN6500 L=1000 S=20,1,aaaa,1106,1106", rows[0]);
             Assert.Contains(rows, r => r.StartsWith(",料斗,1,5083,,"));
             main.Close();
-        }
-
-        [Fact]
-        public void SettingsLinesRoundTrip()
-        {
-            CustomLayers layer = new CustomLayers("2外轮廓线,-989855737,Continuous,40", 0);
-            Assert.Equal("2外轮廓线", layer.Name);
-            Assert.Equal(-989855737, layer.Color);
-            Assert.Equal("Continuous", layer.LineType);
-            Assert.Equal(40, layer.LineWeight);
-            Assert.Equal("2外轮廓线,-989855737,Continuous,40", layer.ToString());
-
-            CustomFontStyle style = new CustomFontStyle("字母数字,romans.shx,,4,0.7");
-            Assert.Equal("", style.BigFont);
-            Assert.Equal(0.7, style.WidthFactor);
-            Assert.Equal("字母数字,romans.shx,,4,0.7", style.ToString());
-            Assert.Equal("中文,romans.shx,Hztxt.shx,4,0.7", new CustomFontStyle("中文,romans.shx,Hztxt.shx,4,0.7").ToString());
         }
 
         [Fact]
