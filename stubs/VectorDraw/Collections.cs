@@ -39,8 +39,6 @@ namespace VectorDraw.Professional.vdCollections
             Items.Add(item);
         }
 
-        internal int Count { get { return Items.Count; } }
-        internal bool Remove(vdFigure item) { return Items.Remove(item); }
         internal void Clear() { Items.Clear(); }
 
         public IEnumerator<vdFigure> GetEnumerator() { return Items.GetEnumerator(); }

@@ -56,9 +56,7 @@ namespace VectorDraw.Professional.Control
 
         void OnDocumentRedraw(object sender, EventArgs e)
         {
-            if (IsDisposed) return;
-            if (InvokeRequired) { BeginInvoke(new MethodInvoker(Invalidate)); return; }
-            Invalidate();
+            if (!IsDisposed) Invalidate();
         }
 
         protected override void Dispose(bool disposing)
@@ -98,7 +96,7 @@ namespace VectorDraw.Professional.Control
             GdiSink sink = new GdiSink(g, map, false);
             Matrix identity = new Matrix();
             foreach (vdFigure f in document.ActiveLayOut.Entities)
-                EmitSafely(f, sink, identity);
+                f.Emit(sink, identity, Color.Black);
 
             // The grip selection is drawn again, highlighted.
             vdSelection grips = GripSelectionOrNull();
@@ -106,7 +104,7 @@ namespace VectorDraw.Professional.Control
             {
                 GdiSink hi = new GdiSink(g, map, false) { Override = Color.FromArgb(0, 120, 215), PenWidth = 2f };
                 for (int i = 0; i < grips.Count; i++)
-                    if (grips[i] != null) EmitSafely(grips[i], hi, identity);
+                    grips[i].Emit(hi, identity, Color.Black);
             }
 
             if (picking && pickPoints.Count == 1)
@@ -128,13 +126,6 @@ namespace VectorDraw.Professional.Control
                 g.DrawString(prompt, font, Brushes.Black, r.X + 4, r.Y + 2);
             }
             base.OnPaint(e);
-        }
-
-        static void EmitSafely(vdFigure f, IPrimitiveSink sink, Matrix identity)
-        {
-            if (f == null) return;
-            try { f.Emit(sink, identity, Color.Black); }
-            catch (Exception ex) { System.Diagnostics.Debug.WriteLine("draw " + f.GetType().Name + ": " + ex.Message); }
         }
 
         vdSelection GripSelectionOrNull()
@@ -195,7 +186,7 @@ namespace VectorDraw.Professional.Control
             foreach (vdFigure f in document.ActiveLayOut.Entities)
             {
                 PickSink ps = new PickSink(x, y);
-                EmitSafely(f, ps, identity);
+                f.Emit(ps, identity, Color.Black);
                 if (ps.Best <= bestDistance) { bestDistance = ps.Best; best = f; }
             }
             vdSelection grips = document.Selections.GetGripSelection();

@@ -13,122 +13,33 @@ namespace VectorDraw.Professional.Dialogs
 {
     using vdDocument = VectorDraw.Professional.vdObjects.vdDocument;
 
-    /// <summary>Picks an index colour (1-255), ByLayer or ByBlock into the vdColor given; written only on OK.</summary>
+    /// <summary>Picks ByLayer, ByBlock or a named index colour (1-7) into the vdColor given; written only on OK.</summary>
     public class frmColor : Form
     {
-        const int Cell = 16, Columns = 24;
         readonly vdColor target;
-        readonly Panel grid = new Panel();
-        readonly Label current = new Label();
-        int chosen;          // the ToInt32 value picked
-        int chosenIndex;     // its index, 0 for ByLayer/ByBlock/RGB
+        readonly ListBox list = new ListBox();
+        readonly List<int> values = new List<int>();   // the ToInt32 value of each entry
 
         public frmColor(vdColor color)
         {
             target = color ?? new vdColor();
-            chosen = target.ToInt32();
-            chosenIndex = IndexOf(chosen);
-
-            Text = "Select Color";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = MinimizeBox = false;
-            ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new Size(Columns * Cell + 24, 12 * Cell + 100);
-
-            grid.Location = new Point(12, 12);
-            grid.Size = new Size(Columns * Cell + 1, 11 * Cell + 8);
-            grid.Paint += PaintGrid;
-            grid.MouseDown += (s, e) => { int i = HitIndex(e.Location); if (i > 0) Choose(IndexColor(i).ToInt32()); };
-            grid.MouseDoubleClick += (s, e) => { if (HitIndex(e.Location) > 0) { DialogResult = DialogResult.OK; Close(); } };
-            typeof(Panel).GetProperty("DoubleBuffered", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .SetValue(grid, true, null);
-
-            int y = grid.Bottom + 10;
-            Button byLayer = new Button { Text = "ByLayer", Location = new Point(12, y), Size = new Size(80, 24) };
-            byLayer.Click += (s, e) => Choose(new vdColor(vdColor.ColorType.ByLayer).ToInt32());
-            Button byBlock = new Button { Text = "ByBlock", Location = new Point(98, y), Size = new Size(80, 24) };
-            byBlock.Click += (s, e) => Choose(unchecked((int)0xC1000000));
-            current.Location = new Point(190, y + 4);
-            current.Size = new Size(ClientSize.Width - 202, 20);
-
-            y += 36;
-            Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(ClientSize.Width - 172, y), Size = new Size(75, 24) };
-            Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(ClientSize.Width - 87, y), Size = new Size(75, 24) };
-            AcceptButton = ok;
-            CancelButton = cancel;
-            Controls.AddRange(new System.Windows.Forms.Control[] { grid, byLayer, byBlock, current, ok, cancel });
-            UpdateLabel();
+            GetLineTypeDialog.BuildListForm(this, list, "Select Color");
+            values.Add(unchecked((int)0xC0000000));
+            values.Add(unchecked((int)0xC1000000));
+            for (int i = 1; i <= 7; i++) values.Add(unchecked((int)(0xC3000000u | (uint)i)));
+            foreach (int v in values)
+            {
+                vdColor c = new vdColor();
+                c.FromInt32(v);
+                int row = list.Items.Add(c.ToString());
+                if (v == target.ToInt32()) list.SelectedIndex = row;
+            }
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
-            if (DialogResult == DialogResult.OK) target.FromInt32(chosen);
+            if (DialogResult == DialogResult.OK && list.SelectedIndex >= 0) target.FromInt32(values[list.SelectedIndex]);
             base.OnFormClosed(e);
-        }
-
-        static vdColor IndexColor(int index)
-        {
-            vdColor c = new vdColor();
-            c.ColorIndex = index;
-            return c;
-        }
-
-        static int IndexOf(int value)
-        {
-            uint top = (uint)value >> 24;
-            if (top == 0xC3) return value & 0xFF;
-            if (top == 0xC5) return 7;
-            return 0;
-        }
-
-        void Choose(int value)
-        {
-            chosen = value;
-            chosenIndex = IndexOf(value);
-            UpdateLabel();
-            grid.Invalidate();
-        }
-
-        void UpdateLabel()
-        {
-            vdColor c = new vdColor();
-            c.FromInt32(chosen);
-            current.Text = "Color: " + c;
-        }
-
-        // Row 0: indexes 1-9 then 250-255; rows 1-10: indexes 10-249, 24 per row.
-        static Rectangle CellOf(int index)
-        {
-            int col, row;
-            if (index < 10) { col = index - 1; row = 0; }
-            else if (index >= 250) { col = index - 250 + 12; row = 0; }
-            else { col = (index - 10) % Columns; row = 1 + (index - 10) / Columns; }
-            return new Rectangle(col * Cell, row * Cell + (row > 0 ? 8 : 0), Cell, Cell);
-        }
-
-        static int HitIndex(Point p)
-        {
-            for (int i = 1; i <= 255; i++)
-                if (CellOf(i).Contains(p)) return i;
-            return 0;
-        }
-
-        void PaintGrid(object sender, PaintEventArgs e)
-        {
-            for (int i = 1; i <= 255; i++)
-            {
-                Rectangle r = CellOf(i);
-                Color c = IndexColor(i).AsSystemColor();
-                using (Brush b = new SolidBrush(c.IsEmpty ? Color.Black : Color.FromArgb(255, c)))
-                    e.Graphics.FillRectangle(b, r.X + 1, r.Y + 1, r.Width - 2, r.Height - 2);
-                e.Graphics.DrawRectangle(Pens.Gray, r.X, r.Y, r.Width - 1, r.Height - 1);
-                if (i == chosenIndex)
-                {
-                    e.Graphics.DrawRectangle(Pens.Black, r.X, r.Y, r.Width - 1, r.Height - 1);
-                    e.Graphics.DrawRectangle(Pens.White, r.X + 1, r.Y + 1, r.Width - 3, r.Height - 3);
-                }
-            }
         }
     }
 

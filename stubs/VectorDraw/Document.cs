@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Text;
 using VectorDraw.Geometry;
 using VectorDraw.Professional.vdPrimaries;
 using VectorDraw.Professional.vdCollections;
@@ -73,45 +72,17 @@ namespace VectorDraw.Professional.vdObjects
             RaiseRedraw();
         }
 
-        /// <summary>Big (Asian) SHX fonts: built-in names plus big-font *.shx files found in the support folders.</summary>
-        public StringArray GetBigSHXFonts() { return Fonts(true, "Hztxt.shx", "gbcbig.shx"); }
+        /// <summary>Big (Asian) SHX fonts: the built-in names.</summary>
+        public StringArray GetBigSHXFonts() { return Fonts("Hztxt.shx", "gbcbig.shx"); }
 
-        /// <summary>SHX fonts: built-in names plus other *.shx files found in the support folders.</summary>
-        public StringArray GetSHXFonts() { return Fonts(false, "txt.shx", "romans.shx", "simplex.shx", "complex.shx", "isocp.shx"); }
+        /// <summary>SHX fonts: the built-in names.</summary>
+        public StringArray GetSHXFonts() { return Fonts("txt.shx", "romans.shx", "simplex.shx", "complex.shx", "isocp.shx"); }
 
-        StringArray Fonts(bool big, params string[] builtIn)
+        static StringArray Fonts(params string[] builtIn)
         {
             StringArray result = new StringArray();
-            HashSet<string> seen = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-            foreach (string n in builtIn) if (seen.Add(n)) result.Add(n);
-            foreach (string dir in SupportFolders())
-            {
-                string[] files;
-                try { files = Directory.GetFiles(dir); }
-                catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is ArgumentException) { continue; }
-                Array.Sort(files, StringComparer.OrdinalIgnoreCase);
-                foreach (string f in files)
-                {
-                    if (!f.EndsWith(".shx", StringComparison.OrdinalIgnoreCase) || IsBigFont(f) != big) continue;
-                    string name = Path.GetFileName(f);
-                    if (seen.Add(name)) result.Add(name);
-                }
-            }
+            foreach (string n in builtIn) result.Add(n);
             return result;
-        }
-
-        /// <summary>An SHX file's header names its kind; big fonts say "bigfont".</summary>
-        static bool IsBigFont(string file)
-        {
-            try
-            {
-                byte[] head = new byte[40];
-                int n;
-                using (FileStream fs = File.OpenRead(file)) n = fs.Read(head, 0, head.Length);
-                return Encoding.ASCII.GetString(head, 0, n).IndexOf("bigfont", StringComparison.OrdinalIgnoreCase) >= 0;
-            }
-            catch (IOException) { return false; }
-            catch (UnauthorizedAccessException) { return false; }
         }
 
         IEnumerable<string> SupportFolders()
@@ -165,21 +136,12 @@ namespace VectorDraw.Professional.vdObjects
         /// <summary>Adds the standard entries that are missing.</summary>
         void ResetTables()
         {
-            AddLineType("BYLAYER");
-            AddLineType("BYBLOCK");
-            AddLineType("Continuous");
-            AddLineType("CENTER2", 19.05, -3.175, 3.175, -3.175);
-            AddLineType("DASHED2", 6.35, -3.175);
-            AddLineType("PHANTOM2", 15.875, -3.175, 3.175, -3.175, 3.175, -3.175);
+            foreach (string name in new[] { "BYLAYER", "BYBLOCK", "Continuous", "CENTER2", "DASHED2", "PHANTOM2" })
+                if (LineTypes.FindName(name) == null) LineTypes.Items.Add(new vdLineType(name));
             Layers.FindOrAdd("0");
             if (TextStyles.FindName("Standard") == null) TextStyles.Items.Add(new vdTextstyle("Standard"));
             if (DimStyles.FindName("Standard") == null) DimStyles.Items.Add(new vdDimstyle("Standard"));
             if (HatchPatterns.FindName("ANSI31") == null) HatchPatterns.Items.Add(new vdHatchPattern("ANSI31"));
-        }
-
-        void AddLineType(string name, params double[] pattern)
-        {
-            if (LineTypes.FindName(name) == null) LineTypes.Items.Add(new vdLineType(name, pattern));
         }
     }
 }

@@ -173,12 +173,5 @@ namespace VectorDraw
                     if (f != null) f.Emit(sink, new Matrix(), Color.Empty);
             return sink.Box;
         }
-
-        internal static Box Of(vdFigure f)
-        {
-            BoxSink sink = new BoxSink();
-            if (f != null) f.Emit(sink, new Matrix(), Color.Empty);
-            return sink.Box;
-        }
     }
 }

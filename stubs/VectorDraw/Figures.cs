@@ -8,7 +8,6 @@ namespace VectorDraw.Professional.vdFigures
     using System.Collections.Generic;
     using System.Drawing;
     using System.Globalization;
-    using System.Reflection;
     using VectorDraw.Geometry;
     using VectorDraw.Render;
     using VectorDraw.Serialize;
@@ -46,29 +45,10 @@ namespace VectorDraw.Professional.vdFigures
 
         internal static string Num(double v) { return Math.Round(v, 2).ToString("0.##", CultureInfo.InvariantCulture); }
 
-        /// <summary>Guards against blocks or shapes that contain themselves.</summary>
-        [ThreadStatic] static int depth;
-
         /// <summary>Draws the figures moved by <paramref name="m"/>, with <paramref name="own"/> as their BYBLOCK colour.</summary>
         internal static void EmitAll(List<vdFigure> figures, IPrimitiveSink sink, Matrix m, Color own)
         {
-            if (depth > 32) return;
-            depth++;
-            try { foreach (vdFigure f in new List<vdFigure>(figures)) if (f != null) f.Emit(sink, m, own); }
-            finally { depth--; }
-        }
-
-        /// <summary>Copies of the figures (in <paramref name="doc"/>) moved by <paramref name="m"/>.</summary>
-        internal static vdEntities CopiesMoved(List<vdFigure> figures, Matrix m, vdDocument doc)
-        {
-            vdEntities result = new vdEntities();
-            foreach (vdFigure f in new List<vdFigure>(figures))
-            {
-                vdFigure c = (vdFigure)f.Clone(doc);
-                c.Transformby(m);
-                result.AddItem(c);
-            }
-            return result;
+            foreach (vdFigure f in new List<vdFigure>(figures)) if (f != null) f.Emit(sink, m, own);
         }
     }
 
@@ -126,9 +106,6 @@ namespace VectorDraw.Professional.vdFigures
             Transformby(t);
         }
 
-        /// <summary>The shape's figures, copied and moved to world coordinates.</summary>
-        public override vdEntities Explode() { return Geo.CopiesMoved(ShapeEntities().Items, ECSMatrix, Document); }
-
         internal override void TransformGeometry(Matrix mat)
         {
             Rotation = Geo.Norm(mat.TransformAngle(Rotation));
@@ -149,21 +126,7 @@ namespace VectorDraw.Professional.vdFigures
             m.Add("Rotation", () => Rotation, v => Rotation = Geo.D(v));
         }
 
-        /// <summary>Besides the origin, lists of figures held by derived shapes are copied so the copy has its own.</summary>
-        internal override void CopyParts()
-        {
-            base.CopyParts();
-            origin = Geo.Copy(origin);
-            for (Type t = GetType(); t != null && t != typeof(vdShape); t = t.BaseType)
-            {
-                foreach (FieldInfo fi in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                {
-                    if (fi.FieldType != typeof(List<vdFigure>)) continue;
-                    List<vdFigure> list = fi.GetValue(this) as List<vdFigure>;
-                    if (list != null) fi.SetValue(this, new List<vdFigure>(list));
-                }
-            }
-        }
+        internal override void CopyParts() { base.CopyParts(); origin = Geo.Copy(origin); }
     }
 
     public class vdCurve : vdFigure
@@ -231,21 +194,6 @@ namespace VectorDraw.Professional.vdFigures
         public vdHatchProperties HatchProperties { get; set; }
 
         internal override List<gPoint> GripRefs() { return new List<gPoint>(vertices.Items); }
-
-        public override vdEntities Explode()
-        {
-            vdEntities result = new vdEntities();
-            List<gPoint> p = vertices.Items;
-            int n = closed ? p.Count : p.Count - 1;
-            for (int i = 0; i < n; i++)
-            {
-                vdLine l = new vdLine(p[i], p[(i + 1) % p.Count]);
-                l.MatchProperties(this, Document);
-                if (Document != null) l.SetUnRegisterDocument(Document);
-                result.AddItem(l);
-            }
-            return result;
-        }
 
         internal override void Emit(IPrimitiveSink sink, Matrix toWorld, Color parentColor)
         {
@@ -503,42 +451,10 @@ namespace VectorDraw.Professional.vdFigures
         internal override void CopyParts() { base.CopyParts(); ins = Geo.Copy(ins); }
     }
 
-    /// <summary>Multi-line text ("\P" or a line break starts a new line), hanging down from its insertion point.</summary>
+    /// <summary>Multi-line text: only its string is kept.</summary>
     public class vdMText : vdFigure
     {
-        internal gPoint InsertionPoint = new gPoint();
-        internal double Height = 2.5;
-
-        public vdMText() { TextString = ""; }
-
         public string TextString { get; set; }
-
-        internal override List<gPoint> GripRefs() { return new List<gPoint> { InsertionPoint }; }
-
-        internal override void TransformGeometry(Matrix mat)
-        {
-            Height *= Geo.ScaleAlong(mat, Math.PI / 2);
-            mat.TransformInPlace(InsertionPoint);
-        }
-
-        internal override void Emit(IPrimitiveSink sink, Matrix toWorld, Color parentColor)
-        {
-            Emitter e = new Emitter(sink, toWorld, ResolveColor(parentColor));
-            string[] lines = (TextString ?? "").Replace("\\P", "\n").Replace("\r", "").Split('\n');
-            for (int i = 0; i < lines.Length; i++)
-                e.Text(lines[i], new gPoint(InsertionPoint.x, InsertionPoint.y - i * Height * 1.6), Height, 0, 1,
-                       VdConstHorJust.VdTextAlignLeft, VdConstVerJust.Top);
-        }
-
-        internal override void Fields(FieldMap m)
-        {
-            base.Fields(m);
-            m.Add("TextString", () => TextString ?? "", v => TextString = v as string ?? "");
-            m.Add("InsertionPoint", () => InsertionPoint, v => InsertionPoint = Geo.Copy(v as gPoint));
-            m.Add("Height", () => Height, v => Height = Geo.D(v));
-        }
-
-        internal override void CopyParts() { base.CopyParts(); InsertionPoint = Geo.Copy(InsertionPoint); }
     }
 
     /// <summary>Shows a block's figures scaled (Xscale, Yscale), rotated (radians) and moved to InsertionPoint.</summary>
@@ -583,11 +499,6 @@ namespace VectorDraw.Professional.vdFigures
             Yscale *= Geo.ScaleAlong(mat, Rotation + Math.PI / 2);
             Rotation = Geo.Norm(mat.TransformAngle(Rotation));
             mat.TransformInPlace(ins);
-        }
-
-        public override vdEntities Explode()
-        {
-            return Block == null ? new vdEntities() : Geo.CopiesMoved(Block.Entities.Items, InsertMatrix, Document);
         }
 
         internal override void Emit(IPrimitiveSink sink, Matrix toWorld, Color parentColor)

@@ -53,22 +53,14 @@ namespace VectorDraw
         }
 
         /// <summary>
-        /// Reads the file's figures into the block <paramref name="name"/> (replacing its figures); table entries and
-        /// blocks the document lacks are taken from the file. Null when the file cannot be read.
+        /// Reads the file's figures into the block <paramref name="name"/> (replacing its figures); table entries
+        /// the document lacks are taken from the file. Null when the file cannot be read.
         /// </summary>
         internal static vdBlock LoadBlock(vdDocument doc, string path, string name)
         {
             XmlElement root = LoadRoot(path);
             if (root == null) return null;
             ReadTables(root, doc, false);
-            List<KeyValuePair<vdBlock, XmlElement>> nested = new List<KeyValuePair<vdBlock, XmlElement>>();
-            foreach (XmlElement b in Children(root, "Blocks", "Block"))
-            {
-                string n = Attr(b, "Name");
-                if (string.IsNullOrEmpty(n) || doc.Blocks.FindName(n) != null) continue;
-                nested.Add(new KeyValuePair<vdBlock, XmlElement>(doc.Blocks.FindOrAdd(n), b));
-            }
-            foreach (KeyValuePair<vdBlock, XmlElement> b in nested) ReadFigures(b.Value, doc, b.Key.Entities, false);
             vdBlock block = doc.Blocks.FindOrAdd(name);
             block.Entities.Clear();
             XmlElement entities = root["Entities"];
@@ -82,16 +74,7 @@ namespace VectorDraw
             {
                 string name = Attr(e, "Name");
                 if (string.IsNullOrEmpty(name)) continue;
-                vdLineType lt = doc.LineTypes.FindName(name);
-                if (lt != null && !overwrite) continue;
-                if (lt == null) doc.LineTypes.Items.Add(lt = new vdLineType(name));
-                List<double> pattern = new List<double>();
-                foreach (string p in (Attr(e, "Pattern") ?? "").Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries))
-                {
-                    double v;
-                    if (double.TryParse(p, NumberStyles.Float, Inv, out v)) pattern.Add(v);
-                }
-                lt.Pattern = pattern.ToArray();
+                if (doc.LineTypes.FindName(name) == null) doc.LineTypes.Items.Add(new vdLineType(name));
             }
             foreach (XmlElement e in Children(root, "Layers", "Layer"))
             {
@@ -138,44 +121,28 @@ namespace VectorDraw
         /// <summary>
         /// Creates each figure by its type name (searching all loaded assemblies), gives it the document (and the
         /// written handle when <paramref name="keepHandles"/>), hands it its fields and adds it to the list.
-        /// A figure whose type is unknown or whose fields cannot be taken is left out.
         /// </summary>
         static void ReadFigures(XmlElement parent, vdDocument doc, vdEntities into, bool keepHandles)
         {
-            DeSerializer ds = new DeSerializer(doc);
+            DeSerializer ds = new DeSerializer();
             foreach (XmlNode node in parent.ChildNodes)
             {
                 XmlElement fe = node as XmlElement;
                 if (fe == null || fe.Name != "Figure") continue;
-                string typeName = Attr(fe, "Type");
-                Type t = FieldCodec.FindType(typeName);
-                if (t == null || !typeof(vdFigure).IsAssignableFrom(t) || t.IsAbstract)
+                vdFigure fig = (vdFigure)Activator.CreateInstance(FieldCodec.FindType(Attr(fe, "Type")), true);
+                ulong handle = ULong(Attr(fe, "HandleId"));
+                if (keepHandles && handle != 0) fig.SetDocumentAndHandle(doc, handle);
+                else fig.SetUnRegisterDocument(doc);
+                foreach (XmlNode fn in fe.ChildNodes)
                 {
-                    System.Diagnostics.Trace.WriteLine("vdDocument: unknown figure type " + typeName);
-                    continue;
+                    XmlElement field = fn as XmlElement;
+                    if (field == null || field.Name != "Field") continue;
+                    object value;
+                    if (FieldCodec.Decode(Attr(field, "Type"), field.InnerText, out value))
+                        fig.DeSerialize(ds, Attr(field, "Name"), value);
                 }
-                try
-                {
-                    vdFigure fig = (vdFigure)Activator.CreateInstance(t, true);
-                    ulong handle = ULong(Attr(fe, "HandleId"));
-                    if (keepHandles && handle != 0) fig.SetDocumentAndHandle(doc, handle);
-                    else fig.SetUnRegisterDocument(doc);
-                    foreach (XmlNode fn in fe.ChildNodes)
-                    {
-                        XmlElement field = fn as XmlElement;
-                        if (field == null || field.Name != "Field") continue;
-                        object value;
-                        if (FieldCodec.Decode(Attr(field, "Type"), field.InnerText, out value))
-                            fig.DeSerialize(ds, Attr(field, "Name"), value);
-                    }
-                    fig.Update();
-                    into.AddItem(fig);
-                }
-                catch (Exception ex) when (!(ex is OutOfMemoryException || ex is StackOverflowException))
-                {
-                    Exception inner = ex is System.Reflection.TargetInvocationException && ex.InnerException != null ? ex.InnerException : ex;
-                    System.Diagnostics.Trace.WriteLine("vdDocument: figure " + typeName + " not read: " + inner.Message);
-                }
+                fig.Update();
+                into.AddItem(fig);
             }
         }
 
@@ -226,8 +193,7 @@ namespace VectorDraw
                             "LineType", l.LineType != null ? l.LineType.Name : "Continuous", "LineWeight", ((int)l.LineWeight).ToString(Inv));
                     w.WriteEndElement();
                     w.WriteStartElement("LineTypes");
-                    foreach (vdLineType t in doc.LineTypes.Items)
-                        Element(w, "LineType", "Name", t.Name, "Pattern", string.Join(" ", Array.ConvertAll(t.Pattern, v => v.ToString("R", Inv))));
+                    foreach (vdLineType t in doc.LineTypes.Items) Element(w, "LineType", "Name", t.Name);
                     w.WriteEndElement();
                     w.WriteStartElement("TextStyles");
                     foreach (vdTextstyle t in doc.TextStyles.Items)

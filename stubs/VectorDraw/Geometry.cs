@@ -82,11 +82,9 @@ namespace VectorDraw.Geometry
         internal gPoints Copy() { gPoints c = new gPoints(); c.AddRange(this); return c; }
     }
 
-    /// <summary>Decomposition of a matrix: rotation (radians), axis scales and translation.</summary>
+    /// <summary>A matrix's properties; the callers read none, so none are kept.</summary>
     public class MatrixProperties
     {
-        internal double Rotation, ScaleX, ScaleY, OffsetX, OffsetY;
-        internal bool Mirrored;
         internal MatrixProperties() { }
     }
 
@@ -184,21 +182,7 @@ namespace VectorDraw.Geometry
                 && Math.Abs(E - 1) < eps && Math.Abs(F) < eps && Math.Abs(Z) < eps;
         }
 
-        public MatrixProperties Properties
-        {
-            get
-            {
-                return new MatrixProperties
-                {
-                    Rotation = Math.Atan2(D, A),
-                    ScaleX = Math.Sqrt(A * A + D * D),
-                    ScaleY = Math.Sqrt(B * B + E * E),
-                    OffsetX = C,
-                    OffsetY = F,
-                    Mirrored = Determinant < 0
-                };
-            }
-        }
+        public MatrixProperties Properties { get { return new MatrixProperties(); } }
 
         /// <summary>The transform that applies <paramref name="a"/> first and then <paramref name="b"/>.</summary>
         public static Matrix operator *(Matrix a, Matrix b)
@@ -208,16 +192,12 @@ namespace VectorDraw.Geometry
                 b.D * a.A + b.E * a.D, b.D * a.B + b.E * a.E, b.D * a.C + b.E * a.F + b.F,
                 a.Z + b.Z);
         }
-
-        internal Matrix Copy() { return new Matrix(A, B, C, D, E, F, Z); }
     }
 
     public class Int32Array : IEnumerable<int>
     {
         internal readonly List<int> Items = new List<int>();
         internal Int32Array() { }
-        internal Int32Array(IEnumerable<int> values) { Items.AddRange(values); }
-        internal void Add(int value) { Items.Add(value); }
 
         public int Count { get { return Items.Count; } }
         public IEnumerator<int> GetEnumerator() { return Items.GetEnumerator(); }
@@ -228,7 +208,6 @@ namespace VectorDraw.Geometry
     {
         internal readonly List<string> Items = new List<string>();
         internal StringArray() { }
-        internal StringArray(IEnumerable<string> values) { Items.AddRange(values); }
         internal void Add(string value) { Items.Add(value); }
 
         public int Count { get { return Items.Count; } }
@@ -251,8 +230,6 @@ namespace VectorDraw.Geometry
         public gPoint Min { get { return min; } }
         internal gPoint Max { get { return max; } }
         public double Width { get { return max.x - min.x; } }
-        internal double Height { get { return max.y - min.y; } }
-        internal gPoint Center { get { return gPoint.MidPoint(min, max); } }
 
         internal void AddPoint(double x, double y)
         {
@@ -261,14 +238,5 @@ namespace VectorDraw.Geometry
             if (x > max.x) max.x = x;
             if (y > max.y) max.y = y;
         }
-
-        internal void AddBox(Box b)
-        {
-            if (b == null) return;
-            AddPoint(b.min.x, b.min.y);
-            AddPoint(b.max.x, b.max.y);
-        }
-
-        public override string ToString() { return "(" + min + ") - (" + max + ")"; }
     }
 }

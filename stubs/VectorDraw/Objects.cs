@@ -1,6 +1,5 @@
 // Stand-in for the CAD component (not the real library): the base of every drawing object (document,
 // handle, serialization hooks, cloning), colours and hatch settings.
-using System;
 using System.Drawing;
 using VectorDraw.Professional.Constants;
 using VectorDraw.Professional.vdPrimaries;
@@ -12,8 +11,6 @@ namespace VectorDraw.Professional.vdObjects
     {
         vdDocument document;
         ulong handle;
-        /// <summary>Counts Update calls; a change stamp for anything that caches derived data.</summary>
-        internal int Revision;
 
         public vdDocument Document { get { return document; } }
         public ulong HandleId { get { return handle; } }
@@ -21,7 +18,6 @@ namespace VectorDraw.Professional.vdObjects
         /// <summary>Recomputes derived data after the object's properties changed.</summary>
         public virtual void Update()
         {
-            unchecked { Revision++; }
         }
 
         /// <summary>Writes the object's fields; the base object has none of its own (its handle is written by the file).</summary>
@@ -92,7 +88,6 @@ namespace VectorDraw.Professional.vdObjects
         internal Kind ColorKind = Kind.ByLayer;
         int index;
         Color rgb = Color.Black;
-        vdDocument document;
 
         static readonly string[] IndexNames = { "ByBlock", "Red", "Yellow", "Green", "Cyan", "Blue", "Magenta", "White" };
 
@@ -104,26 +99,14 @@ namespace VectorDraw.Professional.vdObjects
         }
         public vdColor(ColorType type) { ColorKind = Kind.ByLayer; }
 
-        internal static vdColor ByBlock() { vdColor c = new vdColor(); c.ColorKind = Kind.ByBlock; return c; }
         internal static vdColor Foreground() { vdColor c = new vdColor(); c.ColorKind = Kind.Foreground; return c; }
 
         internal bool IsByLayer { get { return ColorKind == Kind.ByLayer; } }
         internal bool IsByBlock { get { return ColorKind == Kind.ByBlock; } }
 
-        /// <summary>Index colour: 0 = by block, 256 = by layer, 1..255 = ACI; an RGB colour reads as its nearest index.</summary>
+        /// <summary>Sets an index colour: 0 = by block, 256 = by layer, 1..255 = ACI.</summary>
         public int ColorIndex
         {
-            get
-            {
-                switch (ColorKind)
-                {
-                    case Kind.ByLayer: return 256;
-                    case Kind.ByBlock: return 0;
-                    case Kind.Foreground: return 7;
-                    case Kind.Index: return index;
-                    default: return NearestIndex(rgb);
-                }
-            }
             set
             {
                 if (value <= 0) ColorKind = Kind.ByBlock;
@@ -132,7 +115,7 @@ namespace VectorDraw.Professional.vdObjects
             }
         }
 
-        public void SetUnRegisterDocument(vdDocument document) { this.document = document; }
+        public void SetUnRegisterDocument(vdDocument document) { }
 
         /// <summary>
         /// Reads the packed form: top byte 0xC0 = by layer, 0xC1 = by block, 0xC3 = index colour in the low byte,
@@ -193,7 +176,7 @@ namespace VectorDraw.Professional.vdObjects
             }
         }
 
-        /// <summary>The index colour table: 1..9 fixed colours, 10..249 hue × shade, 250..255 greys.</summary>
+        /// <summary>The named index colours 1..7; other indexes show black.</summary>
         internal static Color Aci(int i)
         {
             switch (i)
@@ -205,56 +188,16 @@ namespace VectorDraw.Professional.vdObjects
                 case 5: return Color.FromArgb(0, 0, 255);
                 case 6: return Color.FromArgb(255, 0, 255);
                 case 7: return Color.FromArgb(255, 255, 255);
-                case 8: return Color.FromArgb(128, 128, 128);
-                case 9: return Color.FromArgb(192, 192, 192);
             }
-            if (i >= 250 && i <= 255)
-            {
-                int g = 51 + (i - 250) * 204 / 5;
-                return Color.FromArgb(g, g, g);
-            }
-            if (i < 10 || i > 249) return Color.Black;
-            double hue = (i / 10 - 1) * 15.0;
-            int shade = i % 10;
-            double[] value = { 1.0, 1.0, 0.65, 0.65, 0.5, 0.5, 0.3, 0.3, 0.15, 0.15 };
-            double sat = shade % 2 == 0 ? 1.0 : 0.5;
-            return FromHsv(hue, sat, value[shade]);
-        }
-
-        static Color FromHsv(double h, double s, double v)
-        {
-            double c = v * s, x = c * (1 - Math.Abs(h / 60 % 2 - 1)), m = v - c;
-            double r, g, b;
-            if (h < 60) { r = c; g = x; b = 0; }
-            else if (h < 120) { r = x; g = c; b = 0; }
-            else if (h < 180) { r = 0; g = c; b = x; }
-            else if (h < 240) { r = 0; g = x; b = c; }
-            else if (h < 300) { r = x; g = 0; b = c; }
-            else { r = c; g = 0; b = x; }
-            return Color.FromArgb((int)Math.Round((r + m) * 255), (int)Math.Round((g + m) * 255), (int)Math.Round((b + m) * 255));
-        }
-
-        static int NearestIndex(Color c)
-        {
-            int best = 7, bestDist = int.MaxValue;
-            for (int i = 1; i < 256; i++)
-            {
-                Color a = Aci(i);
-                int d = (a.R - c.R) * (a.R - c.R) + (a.G - c.G) * (a.G - c.G) + (a.B - c.B) * (a.B - c.B);
-                if (d < bestDist) { bestDist = d; best = i; }
-            }
-            return best;
+            return Color.Black;
         }
     }
 
     /// <summary>Hatch settings of a closed polyline: pattern, colour, scale, angle (radians) and whether the outline shows.</summary>
     public class vdHatchProperties
     {
-        internal VdConstFill FillMode;
-
         public vdHatchProperties(VdConstFill fillMode)
         {
-            FillMode = fillMode;
             FillColor = new vdColor();
             HatchScale = 1;
             DrawBoundary = true;

@@ -168,7 +168,6 @@ namespace VectorDraw.Professional.vdPrimaries
         public vdColor PenColor { get; set; }
         public vdLineType LineType { get; set; }
         public VdConstLineWeight LineWeight { get; set; }
-        public override string ToString() { return Name; }
     }
 
     /// <summary>A text style: font files, a height (0 = none fixed) and a width factor.</summary>
@@ -181,7 +180,6 @@ namespace VectorDraw.Professional.vdPrimaries
         public string BigFontFile { get; set; }
         public double Height { get; set; }
         public double WidthFactor { get; set; }
-        public override string ToString() { return Name; }
     }
 
     /// <summary>A dimension style; only the text height is kept.</summary>
@@ -191,25 +189,20 @@ namespace VectorDraw.Professional.vdPrimaries
         internal vdDimstyle(string name) { Name = name; TextHeight = 2.5; }
 
         public double TextHeight { get; set; }
-        public override string ToString() { return Name; }
     }
 
-    /// <summary>The drawable form of a line type: dash lengths (positive = dash, negative = gap; empty = solid).</summary>
+    /// <summary>The drawable form of a line type (the line samples are drawn solid).</summary>
     public class grLineType
     {
-        internal string Name;
-        internal double[] Pattern;
-        internal grLineType(string name, double[] pattern) { Name = name; Pattern = pattern ?? new double[0]; }
-        public override string ToString() { return Name; }
+        internal grLineType() { }
     }
 
     public class vdLineType
     {
         internal string Name;
-        internal double[] Pattern;
-        internal vdLineType(string name, params double[] pattern) { Name = name; Pattern = pattern ?? new double[0]; }
+        internal vdLineType(string name) { Name = name; }
 
-        public grLineType GetgrLineType() { return new grLineType(Name, (double[])Pattern.Clone()); }
+        public grLineType GetgrLineType() { return new grLineType(); }
         public override string ToString() { return Name; }
     }
 
@@ -219,7 +212,6 @@ namespace VectorDraw.Professional.vdPrimaries
         internal string Name;
         internal double LineAngle = Math.PI / 4, Spacing = 3.175;
         internal vdHatchPattern(string name) { Name = name; }
-        public override string ToString() { return Name; }
     }
 
     /// <summary>A named group of figures that inserts show.</summary>
@@ -235,7 +227,6 @@ namespace VectorDraw.Professional.vdPrimaries
         {
             return Extents.Of(Entities.Items) ?? new Box(0, 0, 0, 0);
         }
-        public override string ToString() { return Name; }
     }
 
     /// <summary>The document's drawing space: its figures in order and its printer.</summary>

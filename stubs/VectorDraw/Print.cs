@@ -38,21 +38,13 @@ namespace VectorDraw.Professional.vdObjects
 
         public void PrintScaleToFit() { scaleToFit = true; }
 
-        static bool HasPrinter()
-        {
-            try { return PrinterSettings.InstalledPrinters.Count > 0; }
-            catch (Exception) { return false; }
-        }
+        static bool HasPrinter() { return PrinterSettings.InstalledPrinters.Count > 0; }
 
         PrinterSettings Settings
         {
             get
             {
-                if (settings == null && HasPrinter())
-                {
-                    try { settings = new PrinterSettings(); }
-                    catch (Exception) { settings = null; }
-                }
+                if (settings == null && HasPrinter()) settings = new PrinterSettings();
                 return settings;
             }
         }
@@ -60,13 +52,9 @@ namespace VectorDraw.Professional.vdObjects
         List<PaperSize> Papers()
         {
             List<PaperSize> list = new List<PaperSize>();
-            try
-            {
-                PrinterSettings ps = Settings;
-                if (ps != null && ps.IsValid)
-                    foreach (PaperSize size in ps.PaperSizes) list.Add(size);
-            }
-            catch (Exception) { }
+            PrinterSettings ps = Settings;
+            if (ps != null && ps.IsValid)
+                foreach (PaperSize size in ps.PaperSizes) list.Add(size);
             return list;
         }
 
@@ -82,13 +70,8 @@ namespace VectorDraw.Professional.vdObjects
         {
             PaperSize p = FindPaper(paper);
             if (p != null) return p;
-            try
-            {
-                PrinterSettings ps = Settings;
-                if (ps != null && ps.IsValid) return ps.DefaultPageSettings.PaperSize;
-            }
-            catch (Exception) { }
-            return null;
+            PrinterSettings ps = Settings;
+            return ps != null && ps.IsValid ? ps.DefaultPageSettings.PaperSize : null;
         }
 
         public StringArray GetPapers()
@@ -200,12 +183,7 @@ namespace VectorDraw.Professional.vdObjects
             g.SetClip(PrintWindow != null ? Clip(map, x0, y0, x1, y1, area) : area);
             GdiSink sink = new GdiSink(g, map, OutInBlackWhite) { PenWidth = Math.Max(1f, 0.18f * pixelsPerMm) };
             Matrix identity = new Matrix();
-            foreach (vdFigure f in layout.Entities)
-            {
-                if (f == null) continue;
-                try { f.Emit(sink, identity, Color.Black); }
-                catch (Exception ex) { System.Diagnostics.Debug.WriteLine("print " + f.GetType().Name + ": " + ex.Message); }
-            }
+            foreach (vdFigure f in layout.Entities) f.Emit(sink, identity, Color.Black);
             g.ResetClip();
         }
 

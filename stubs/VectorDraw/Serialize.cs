@@ -33,18 +33,16 @@ namespace VectorDraw.Serialize
         }
     }
 
-    /// <summary>Handed to DeSerialize while a file is read; it knows the document being filled.</summary>
+    /// <summary>Handed to DeSerialize while a file is read.</summary>
     public class DeSerializer
     {
-        internal VectorDraw.Professional.vdObjects.vdDocument Document;
-        internal DeSerializer(VectorDraw.Professional.vdObjects.vdDocument document) { Document = document; }
+        internal DeSerializer() { }
     }
 
-    /// <summary>Turns names (colour names and the like) into display text; a name without an entry shows as itself.</summary>
+    /// <summary>Turns names (colour names and the like) into display text: the name itself.</summary>
     public class GlobalizedDictionary
     {
         static GlobalizedDictionary current = new GlobalizedDictionary();
-        internal readonly Dictionary<string, string> Entries = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
         internal GlobalizedDictionary() { }
 
@@ -54,33 +52,22 @@ namespace VectorDraw.Serialize
             set { current = value; }
         }
 
-        public string this[string key]
-        {
-            get
-            {
-                if (key == null) return "";
-                string text;
-                return Entries.TryGetValue(key, out text) ? text : key;
-            }
-        }
+        public string this[string key] { get { return key ?? ""; } }
     }
 
-    /// <summary>Typed text form of field values: double, int, string, bool, ulong, gPoint, gPoints, enum:&lt;type&gt;.</summary>
+    /// <summary>Typed text form of field values: double, int, string, bool, gPoint, gPoints, enum:&lt;type&gt;.</summary>
     internal static class FieldCodec
     {
         static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
-        static readonly Dictionary<string, Type> typeCache = new Dictionary<string, Type>();
 
         internal static bool Encode(object value, out string type, out string text)
         {
             type = text = null;
             if (value == null) return false;
             if (value is double) { type = "double"; text = ((double)value).ToString("R", Inv); }
-            else if (value is float) { type = "double"; text = ((double)(float)value).ToString("R", Inv); }
             else if (value is int) { type = "int"; text = ((int)value).ToString(Inv); }
             else if (value is string) { type = "string"; text = (string)value; }
             else if (value is bool) { type = "bool"; text = (bool)value ? "true" : "false"; }
-            else if (value is ulong) { type = "ulong"; text = ((ulong)value).ToString(Inv); }
             else if (value is gPoint) { type = "gPoint"; text = value.ToString(); }
             else if (value is gPoints)
             {
@@ -106,8 +93,7 @@ namespace VectorDraw.Serialize
                     case "double": value = double.Parse(text, NumberStyles.Float, Inv); return true;
                     case "int": value = int.Parse(text, NumberStyles.Integer, Inv); return true;
                     case "string": case null: case "": value = text; return true;
-                    case "bool": value = text.Trim().Equals("true", StringComparison.OrdinalIgnoreCase) || text.Trim() == "1"; return true;
-                    case "ulong": value = ulong.Parse(text, NumberStyles.Integer, Inv); return true;
+                    case "bool": value = text.Trim().Equals("true", StringComparison.OrdinalIgnoreCase); return true;
                     case "gPoint": value = gPoint.Parse(text); return true;
                     case "gPoints":
                         gPoints pts = new gPoints();
@@ -135,23 +121,14 @@ namespace VectorDraw.Serialize
         internal static Type FindType(string fullName)
         {
             if (string.IsNullOrEmpty(fullName)) return null;
-            lock (typeCache)
+            Type t = Type.GetType(fullName, false);
+            if (t != null) return t;
+            foreach (System.Reflection.Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
             {
-                Type t;
-                if (typeCache.TryGetValue(fullName, out t) && t != null) return t;
-                t = Type.GetType(fullName, false);
-                if (t == null)
-                {
-                    foreach (System.Reflection.Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
-                    {
-                        try { t = asm.GetType(fullName, false); }
-                        catch (Exception) { t = null; }
-                        if (t != null) break;
-                    }
-                }
-                if (t != null) typeCache[fullName] = t;
-                return t;
+                t = asm.GetType(fullName, false);
+                if (t != null) return t;
             }
+            return null;
         }
     }
 }
