@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 
 namespace 自定义实体
 {
@@ -18,8 +17,7 @@ namespace 自定义实体
         double widthFactor;
 
         /// <summary>
-        /// The two numbers are read and written with a '.' decimal point whatever the current
-        /// culture, because ',' already separates the fields ("0.7" in the default lines).
+        /// The two numbers are read and written in the current culture, as frmFontStyleSet does.
         /// </summary>
         public CustomFontStyle(string line)
         {
@@ -27,13 +25,12 @@ namespace 自定义实体
             name = ss[0];
             ttfFont = ss[1];
             bigFont = ss[2];
-            height = double.Parse(ss[3], CultureInfo.InvariantCulture);
-            widthFactor = double.Parse(ss[4], CultureInfo.InvariantCulture);
+            height = double.Parse(ss[3]);
+            widthFactor = double.Parse(ss[4]);
         }
         public string Name
         {
             get { return name; }
-            set { name = value; }
         }
         /// <summary>
         /// The SHX font file, such as "romans.shx".
@@ -63,9 +60,7 @@ namespace 自定义实体
         }
         public override string ToString()
         {
-            return name + "," + ttfFont + "," + bigFont + "," +
-                height.ToString(CultureInfo.InvariantCulture) + "," +
-                widthFactor.ToString(CultureInfo.InvariantCulture);
+            return name + "," + ttfFont + "," + bigFont + "," + height + "," + widthFactor;
         }
     }
 }

@@ -33,7 +33,6 @@ namespace 自定义实体
         public string Name
         {
             get { return name; }
-            set { name = value; }
         }
         /// <summary>
         /// The value vdColor.ToInt32 gives and FromInt32 takes.

@@ -6,17 +6,13 @@ namespace 自定义实体
 {
     /// <summary>
     /// 接管图. The nozzle itself comes with the template; the parameter grid of its
-    /// frmJieGuanChild edits 参数表, which is sent to the template labels on Update.
+    /// frmJieGuanChild edits its values, which are sent to the template labels on Update.
     /// </summary>
     [Serializable]
     public class 料仓接管图 : OPClass
     {
         // 参数名 -> 参数值, written by the grid.
         private Hashtable values = new Hashtable();
-        public Hashtable 参数表
-        {
-            get { return values; }
-        }
         /// <summary>
         /// 窗体 must be a frmJieGuanChild; the grid lists the template's parameters.
         /// </summary>

@@ -38,19 +38,18 @@ namespace 数据结构
             caiLiao[spec] = area;
         }
         /// <summary>
-        /// "name = expr": the right side is evaluated now. If it fails, or the name is not a
-        /// valid name, nothing is stored.
+        /// "name = expr": the right side is evaluated now. If it fails, nothing is stored.
         /// </summary>
         public void SetVar(string assign)
         {
-            int i = assign == null ? -1 : assign.IndexOf('=');
+            int i = assign.IndexOf('=');
             if (i < 0)
             {
                 return;
             }
             string name = assign.Substring(0, i).Trim();
             object value;
-            if (IsName(name) && CalExpress(assign.Substring(i + 1), out value))
+            if (CalExpress(assign.Substring(i + 1), out value))
             {
                 vars[name] = value;
             }
@@ -61,10 +60,6 @@ namespace 数据结构
         public bool CalExpress(string expr, out object result)
         {
             result = null;
-            if (expr == null)
-            {
-                return false;
-            }
             text = expr;
             pos = 0;
             try
@@ -100,13 +95,13 @@ namespace 数据结构
                     }
                     else
                     {
-                        left = Check((double)left + (double)right);
+                        left = (double)left + (double)right;
                     }
                 }
                 else if (Peek() == '-')
                 {
                     pos++;
-                    left = Check(Number(left) - Number(Term()));
+                    left = Number(left) - Number(Term());
                 }
                 else
                 {
@@ -123,12 +118,12 @@ namespace 数据结构
                 if (Peek() == '*')
                 {
                     pos++;
-                    left = Check(Number(left) * Number(Unary()));
+                    left = Number(left) * Number(Unary());
                 }
                 else if (Peek() == '/')
                 {
                     pos++;
-                    left = Check(Number(left) / Number(Unary()));
+                    left = Number(left) / Number(Unary());
                 }
                 else
                 {
@@ -205,13 +200,13 @@ namespace 数据结构
             switch (name)
             {
                 case "sqrt":
-                    return Check(Math.Sqrt(Number(arg)));
+                    return Math.Sqrt(Number(arg));
                 case "sin":
-                    return Check(Math.Sin(Number(arg)));
+                    return Math.Sin(Number(arg));
                 case "cos":
-                    return Check(Math.Cos(Number(arg)));
+                    return Math.Cos(Number(arg));
                 case "tan":
-                    return Check(Math.Tan(Number(arg)));
+                    return Math.Tan(Number(arg));
                 case "JieMianJi":
                     double area;
                     if (caiLiao.TryGetValue(arg.ToString(), out area))
@@ -264,17 +259,6 @@ namespace 数据结构
             }
             throw new ExpressException();
         }
-        /// <summary>
-        /// Division by zero or sqrt of a negative number is an error, not a label.
-        /// </summary>
-        private static double Check(double v)
-        {
-            if (double.IsNaN(v) || double.IsInfinity(v))
-            {
-                throw new ExpressException();
-            }
-            return v;
-        }
         private void Expect(char c)
         {
             SkipSpace();
@@ -298,21 +282,6 @@ namespace 数据结构
         private static bool IsNameChar(char c)
         {
             return char.IsLetterOrDigit(c) || c == '_';
-        }
-        private static bool IsName(string s)
-        {
-            if (s.Length == 0 || char.IsDigit(s[0]))
-            {
-                return false;
-            }
-            foreach (char c in s)
-            {
-                if (!IsNameChar(c))
-                {
-                    return false;
-                }
-            }
-            return true;
         }
     }
 }

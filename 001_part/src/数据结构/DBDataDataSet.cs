@@ -62,7 +62,6 @@ namespace 数据结构
             public string 材料名称
             {
                 get { return (string)this["材料名称"]; }
-                set { this["材料名称"] = value; }
             }
         }
         #endregion
@@ -91,7 +90,6 @@ namespace 数据结构
             public string 材料名称
             {
                 get { return (string)this["材料名称"]; }
-                set { this["材料名称"] = value; }
             }
         }
         #endregion
@@ -136,12 +134,10 @@ namespace 数据结构
             public string 规格
             {
                 get { return (string)this["规格"]; }
-                set { this["规格"] = value; }
             }
             public double 截面积
             {
                 get { return (double)this["截面积"]; }
-                set { this["截面积"] = value; }
             }
         }
         #endregion
@@ -181,20 +177,13 @@ namespace 数据结构
             internal 法兰Row(DataRowBuilder rb) : base(rb)
             {
             }
-            public string 系列
-            {
-                get { return (string)this["系列"]; }
-                set { this["系列"] = value; }
-            }
             public double 钢管外径
             {
                 get { return (double)this["钢管外径"]; }
-                set { this["钢管外径"] = value; }
             }
             public double _法兰体积_立方毫米_
             {
                 get { return (double)this["法兰体积(立方毫米)"]; }
-                set { this["法兰体积(立方毫米)"] = value; }
             }
         }
         #endregion
@@ -242,72 +231,58 @@ namespace 数据结构
             public double jgdn
             {
                 get { return (double)this["jgdn"]; }
-                set { this["jgdn"] = value; }
             }
             public double D
             {
                 get { return (double)this["D"]; }
-                set { this["D"] = value; }
             }
             public double smalld
             {
                 get { return (double)this["smalld"]; }
-                set { this["smalld"] = value; }
             }
             public double f1
             {
                 get { return (double)this["f1"]; }
-                set { this["f1"] = value; }
             }
             public double B
             {
                 get { return (double)this["B"]; }
-                set { this["B"] = value; }
             }
             public int n
             {
                 get { return (int)this["n"]; }
-                set { this["n"] = value; }
             }
             public double L
             {
                 get { return (double)this["L"]; }
-                set { this["L"] = value; }
             }
             public double K
             {
                 get { return (double)this["K"]; }
-                set { this["K"] = value; }
             }
             public double C
             {
                 get { return (double)this["C"]; }
-                set { this["C"] = value; }
             }
             public double H
             {
                 get { return (double)this["H"]; }
-                set { this["H"] = value; }
             }
             public double BigN
             {
                 get { return (double)this["BigN"]; }
-                set { this["BigN"] = value; }
             }
             public double D2
             {
                 get { return (double)this["D2"]; }
-                set { this["D2"] = value; }
             }
             public double D1
             {
                 get { return (double)this["D1"]; }
-                set { this["D1"] = value; }
             }
             public double T
             {
                 get { return (double)this["T"]; }
-                set { this["T"] = value; }
             }
         }
         #endregion

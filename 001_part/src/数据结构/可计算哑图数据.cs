@@ -12,8 +12,7 @@ namespace 数据结构
     //     <ParamDesc>设计压力</ParamDesc><ParamType>1</ParamType></ParamsTable>
     //   <BaseDataTable><FHandle>12</FHandle><FExpress>Di*2</FExpress></BaseDataTable>
     // </可计算哑图数据>
-    // ParamType 0 is a number, any other value a string (a missing ParamValue, ParamDesc or
-    // FExpress reads as "", a missing ParamType as 0). FHandle is the HandleId of the text or
+    // ParamType 0 is a number, any other value a string. FHandle is the HandleId of the text or
     // dimension whose label FExpress computes.
     /// <summary>
     /// Parameters and labels of a template, read from its .ytd file with ReadXml.
@@ -85,22 +84,19 @@ namespace 数据结构
             public string ParamName
             {
                 get { return (string)this["ParamName"]; }
-                set { this["ParamName"] = value; }
             }
             public string ParamValue
             {
-                get { return IsNull("ParamValue") ? "" : (string)this["ParamValue"]; }
+                get { return (string)this["ParamValue"]; }
                 set { this["ParamValue"] = value; }
             }
             public string ParamDesc
             {
-                get { return IsNull("ParamDesc") ? "" : (string)this["ParamDesc"]; }
-                set { this["ParamDesc"] = value; }
+                get { return (string)this["ParamDesc"]; }
             }
             public int ParamType
             {
-                get { return IsNull("ParamType") ? 0 : (int)this["ParamType"]; }
-                set { this["ParamType"] = value; }
+                get { return (int)this["ParamType"]; }
             }
         }
         #endregion
@@ -130,12 +126,10 @@ namespace 数据结构
             public ulong FHandle
             {
                 get { return (ulong)this["FHandle"]; }
-                set { this["FHandle"] = value; }
             }
             public string FExpress
             {
-                get { return IsNull("FExpress") ? "" : (string)this["FExpress"]; }
-                set { this["FExpress"] = value; }
+                get { return (string)this["FExpress"]; }
             }
         }
         #endregion

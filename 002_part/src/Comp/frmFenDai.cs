@@ -17,18 +17,12 @@ namespace 料仓.Comp
 
         /// <summary>
         /// Set with the band's number ("3"); shown and read back as "第3带分带", the text the band
-        /// list uses. A value that already has that form is kept as it is.
+        /// list uses.
         /// </summary>
         public string Index
         {
             get { return lblIndex.Text; }
-            set
-            {
-                if (value.StartsWith("第") && value.EndsWith("带分带"))
-                    lblIndex.Text = value;
-                else
-                    lblIndex.Text = "第" + value + "带分带";
-            }
+            set { lblIndex.Text = "第" + value + "带分带"; }
         }
         public string 高度
         {
