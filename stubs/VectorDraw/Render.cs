@@ -202,14 +202,10 @@ namespace VectorDraw.Render
             {
                 if (textFamily != null) return textFamily;
                 string[] wanted = { "SimSun", "Microsoft YaHei", "Noto Sans CJK SC", "WenQuanYi Micro Hei", "WenQuanYi Zen Hei", "AR PL UMing CN" };
-                try
-                {
-                    using (System.Drawing.Text.InstalledFontCollection fonts = new System.Drawing.Text.InstalledFontCollection())
-                        foreach (string name in wanted)
-                            foreach (FontFamily f in fonts.Families)
-                                if (string.Equals(f.Name, name, StringComparison.OrdinalIgnoreCase)) return textFamily = f;
-                }
-                catch (Exception) { }
+                using (System.Drawing.Text.InstalledFontCollection fonts = new System.Drawing.Text.InstalledFontCollection())
+                    foreach (string name in wanted)
+                        foreach (FontFamily f in fonts.Families)
+                            if (string.Equals(f.Name, name, StringComparison.OrdinalIgnoreCase)) return textFamily = f;
                 return textFamily = FontFamily.GenericSansSerif;
             }
         }

@@ -81,39 +81,31 @@ namespace VectorDraw.Serialize
             return true;
         }
 
-        /// <summary>Returns the value in the type it was written with; false when it cannot be read.</summary>
+        /// <summary>Returns the value in the type it was written with; false for a type it does not know.</summary>
         internal static bool Decode(string type, string text, out object value)
         {
             value = null;
-            text = text ?? "";
-            try
+            switch (type)
             {
-                switch (type)
-                {
-                    case "double": value = double.Parse(text, NumberStyles.Float, Inv); return true;
-                    case "int": value = int.Parse(text, NumberStyles.Integer, Inv); return true;
-                    case "string": case null: case "": value = text; return true;
-                    case "bool": value = text.Trim().Equals("true", StringComparison.OrdinalIgnoreCase); return true;
-                    case "gPoint": value = gPoint.Parse(text); return true;
-                    case "gPoints":
-                        gPoints pts = new gPoints();
-                        foreach (string part in text.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
-                            if (part.Trim().Length > 0) pts.Items.Add(gPoint.Parse(part));
-                        value = pts;
-                        return true;
-                }
-                if (type.StartsWith("enum:", StringComparison.Ordinal))
-                {
-                    Type t = FindType(type.Substring(5));
-                    if (t == null || !t.IsEnum) return false;
-                    value = Enum.Parse(t, text.Trim(), true);
+                case "double": value = double.Parse(text, NumberStyles.Float, Inv); return true;
+                case "int": value = int.Parse(text, NumberStyles.Integer, Inv); return true;
+                case "string": case null: case "": value = text; return true;
+                case "bool": value = text.Trim().Equals("true", StringComparison.OrdinalIgnoreCase); return true;
+                case "gPoint": value = gPoint.Parse(text); return true;
+                case "gPoints":
+                    gPoints pts = new gPoints();
+                    foreach (string part in text.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+                        if (part.Trim().Length > 0) pts.Items.Add(gPoint.Parse(part));
+                    value = pts;
                     return true;
-                }
             }
-            catch (FormatException) { }
-            catch (OverflowException) { }
-            catch (ArgumentException) { }
-            catch (IndexOutOfRangeException) { }
+            if (type.StartsWith("enum:", StringComparison.Ordinal))
+            {
+                Type t = FindType(type.Substring(5));
+                if (t == null || !t.IsEnum) return false;
+                value = Enum.Parse(t, text.Trim(), true);
+                return true;
+            }
             return false;
         }
 
