@@ -26,6 +26,7 @@ namespace Silo.Tests
             Assert.Equal(7.0, Value(cal, "1+2*3"));
             Assert.Equal(9.0, Value(cal, "(1+2)*3"));
             Assert.Equal(0.5, Value(cal, "-2*3+26/4"));
+            Assert.Equal(4.0, Value(cal, "10-2*3"));
             Assert.Equal(5.0, Value(cal, "sqrt(16)+cos(0)+sin(PI)*tan(0)"));
         }
 
@@ -62,6 +63,7 @@ namespace Silo.Tests
             Assert.False(cal.CalExpress("foo(2)", out result));
             Assert.False(cal.CalExpress("(1+2", out result));
             Assert.False(cal.CalExpress("1 +", out result));
+            Assert.False(cal.CalExpress("1 2", out result));
             Assert.False(cal.CalExpress("\"a\"*2", out result));
         }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -88,6 +89,24 @@ namespace Silo.Tests
             view.BeginEdit(true);
             view.EditingControl.Text = text;
             grid.FinishEditing();
+        }
+
+        /// <summary>
+        /// Runs act on the dialog T once its modal loop is idle, as a user working it would.
+        /// </summary>
+        public static void WhenShown<T>(Action<T> act) where T : Form
+        {
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (dialog != null && dialog.Visible)
+                {
+                    Application.Idle -= idle;
+                    act(dialog);
+                }
+            };
+            Application.Idle += idle;
         }
 
         public static int RowOf(C1FlexGrid grid, string paramName)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -15,6 +16,7 @@ using Xunit;
 using 数据结构;
 using 自定义实体;
 using 料仓;
+using 料仓.Comp;
 
 namespace Silo.Tests
 {
@@ -58,8 +60,16 @@ namespace Silo.Tests
         public void J3_UpdateTakesTheBandsTopViewAndDiameterFromThePanel()
         {
             frmMain main = Drawings.NewSet();
-            ListView bands = Drawings.Field<ListView>(Drawings.Field<Control>(main, "fdTongTi"), "lvGuanBiFD");
-            bands.Items[0].SubItems[1].Text = "1500";
+            Drawings.Field<TabControl>(main, "tabControl").SelectedIndex = 1;
+            Control shell = Drawings.Field<Control>(main, "fdTongTi");
+            Drawings.Field<ListView>(shell, "lvGuanBiFD").Items[0].Selected = true;
+            // 修改分带 opens frmFenDai on the chosen band.
+            Drawings.WhenShown<frmFenDai>(dialog =>
+            {
+                dialog.高度 = "1500";
+                Drawings.Field<Button>(dialog, "btnOK").PerformClick();
+            });
+            Drawings.Raise(shell, "btnFdEdit_Click", shell, EventArgs.Empty);
             Drawings.Field<TextBox>(Drawings.Field<Control>(main, "dingST"), "tbzongjingeshu").Text = "8";
             main.图纸.总图.罐内直径 = 7000;
 
@@ -87,9 +97,8 @@ namespace Silo.Tests
             Drawings.Edit(grid, Drawings.RowOf(grid, "B"), 2, "240");
             Drawings.Raise(form, "btnRefresh_Click", form, EventArgs.Empty);
 
-            vdDocumentComponent evaluated = new vdDocumentComponent();
-            evaluated.Document.Open(Application.StartupPath + "\\Data\\temp\\xt01.vdcl");
-            Assert.Equal("240", Drawings.Text(evaluated.Document, 10));
+            // The shown block is reloaded from its evaluated copy.
+            Assert.Contains(Drawings.Field<vdEntities>(lug.Block, "Entities").OfType<vdDimension>(), d => d.dimText == "240");
             main.Close();
         }
 
@@ -117,7 +126,14 @@ namespace Silo.Tests
             DBDataDataSet.法兰数据Row row = db.法兰数据.Rows.Cast<DBDataDataSet.法兰数据Row>().OrderByDescending(r => r.D).First();
             form.SetFigProperty(properties.SelectedObject, null);
             Assert.NotEqual(row.D, nozzle.法兰外径);
-            form.SetFigProperty(properties.SelectedObject, row);
+            // 设置法兰参数 opens frmSelFL: the row is chosen there and 确定 pressed.
+            Drawings.WhenShown<frmSelFL>(dialog =>
+            {
+                Drawings.Field<DataGridView>(dialog, "gridFL").Rows.Cast<DataGridViewRow>()
+                    .First(r => ((DataRowView)r.DataBoundItem)["D"].Equals(row.D)).Selected = true;
+                Drawings.Field<Button>(dialog, "btnOK").PerformClick();
+            });
+            Drawings.Raise(form, "toolStripButton15_Click", form, EventArgs.Empty);
             Assert.Equal(row.D, nozzle.法兰外径);
             Assert.Equal(row.jgdn, nozzle.管外直径);
             main.Close();

@@ -56,7 +56,7 @@ namespace Silo.Tests
             frmMain main = Drawings.NewSet();
             料仓总图 zongtu = main.图纸.总图;
             zongtu.筒体分带.Clear();
-            zongtu.筒体分带.AddRange(new string[] { "1000;10;Q235-B", "1000;10;Q235-B", "2000;10;Q235-B", "1000;10;Q235-B" });
+            zongtu.筒体分带.AddRange(new string[] { "1000;10;Q235-B", "1000;10;Q235-B", "2000;10;Q235-B", "1000;10;Q235-B", "1000;10;Q345R" });
             zongtu.加强圈高度 = "1000,2000，3000";
             zongtu.加强圈形式 = "L63×6";
             zongtu.加强圈材料 = "Q235-B";
@@ -68,7 +68,8 @@ namespace Silo.Tests
                 ",筒体 DN6500 L=1000 S=10,2,Q235-B,1779,3559",
                 ",筒体 DN6500 L=2000 S=10,1,Q235-B,3559,3559",
                 ",筒体 DN6500 L=1000 S=10,1,Q235-B,1779,1779",
-            }, Drawings.Find<材料列表>(Drawings.Doc(zongtu)).材料.Take(3));
+                ",筒体 DN6500 L=1000 S=10,1,Q345R,1779,1779",
+            }, Drawings.Find<材料列表>(Drawings.Doc(zongtu)).材料.Take(4));
             Assert.Contains(",罐壁加强圈-L63×6,3,Q235-B,129,388", Drawings.Find<材料列表>(Drawings.Doc(zongtu)).材料);
             main.Close();
         }
@@ -86,7 +87,8 @@ namespace Silo.Tests
 
             var rows = Drawings.Find<材料列表>(Drawings.Doc(zongtu)).材料;
             Assert.Equal(",筒体 DN6500 L=1000 S=20,1,aaaa,1106,1106", rows[0]);
-            Assert.Contains(rows, r => r.StartsWith(",料斗,1,5083,,"));
+            // Cone: 2678/cos30°·10·2π·(1339·tan30°+5+1750)·2700/1e9 = 1326 kg.
+            Assert.Contains(",料斗,1,5083,,1326", rows);
             main.Close();
         }
 
