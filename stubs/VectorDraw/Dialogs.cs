@@ -22,7 +22,7 @@ namespace VectorDraw.Professional.Dialogs
 
         public frmColor(vdColor color)
         {
-            target = color ?? new vdColor();
+            target = color;
             GetLineTypeDialog.BuildListForm(this, list, "Select Color");
             values.Add(unchecked((int)0xC0000000));
             values.Add(unchecked((int)0xC1000000));
