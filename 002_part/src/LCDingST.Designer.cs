@@ -306,6 +306,7 @@ namespace 料仓
             this.tbL_b1.Name = "tbL_b1";
             this.tbL_b1.Size = new System.Drawing.Size(76, 21);
             this.tbL_b1.TabIndex = 35;
+            this.tbL_b1.Validating += new System.ComponentModel.CancelEventHandler(this.tbDia_Validating);
             // 
             // label10
             // 
@@ -322,6 +323,7 @@ namespace 料仓
             this.tbL_b2.Name = "tbL_b2";
             this.tbL_b2.Size = new System.Drawing.Size(76, 21);
             this.tbL_b2.TabIndex = 37;
+            this.tbL_b2.Validating += new System.ComponentModel.CancelEventHandler(this.tbDia_Validating);
             // 
             // label11
             // 
@@ -338,6 +340,7 @@ namespace 料仓
             this.tbL_c1.Name = "tbL_c1";
             this.tbL_c1.Size = new System.Drawing.Size(76, 21);
             this.tbL_c1.TabIndex = 39;
+            this.tbL_c1.Validating += new System.ComponentModel.CancelEventHandler(this.tbDia_Validating);
             // 
             // label12
             // 
@@ -354,6 +357,7 @@ namespace 料仓
             this.tbL_c2.Name = "tbL_c2";
             this.tbL_c2.Size = new System.Drawing.Size(76, 21);
             this.tbL_c2.TabIndex = 41;
+            this.tbL_c2.Validating += new System.ComponentModel.CancelEventHandler(this.tbDia_Validating);
             // 
             // tbcl_13_cl
             // 

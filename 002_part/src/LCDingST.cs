@@ -101,8 +101,8 @@ namespace 料仓
         }
 
         /// <summary>
-        /// Shared by the diameter and weight boxes. Cancelling keeps focus in the box until its
-        /// text parses as a double in the current culture; empty text fails too.
+        /// Shared by the diameter, rib distance and weight boxes. Cancelling keeps focus in the box
+        /// until its text parses as a double in the current culture; empty text fails too.
         /// </summary>
         private void tbDia_Validating(object sender, CancelEventArgs e)
         {
@@ -151,6 +151,12 @@ namespace 料仓
                 topView.纵筋形式 = this.tbJGXS.Text;
                 topView.纵筋材料 = this.tbJGCL.Text;
                 topView.纵向筋起始角 = double.Parse(this.tbzxjqsj.Text);
+                topView.纵向筋到中心线距离 = double.Parse(this.tbL_b1.Text);
+                topView.中心线同侧纵向筋间距离 = double.Parse(this.tbL_b2.Text);
+                topView.横向筋到中心线距离 = double.Parse(this.tbL_c1.Text);
+                topView.中心线同侧横向筋间距离 = double.Parse(this.tbL_c2.Text);
+                topView.横向筋形式 = tbcl_13_xs.Text;
+                topView.横向筋材料 = tbcl_13_cl.Text;
             }
         }
     }

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
+using VectorDraw.Professional.vdCollections;
 using VectorDraw.Professional.vdFigures;
 using VectorDraw.Professional.vdObjects;
 using VectorDraw.Professional.vdPrimaries;
@@ -49,6 +50,16 @@ namespace Silo.Tests
         }
 
         /// <summary>
+        /// The figures a shape draws, built as the view builds them when it paints.
+        /// </summary>
+        public static vdEntities Figures(vdShape shape)
+        {
+            vdEntities figures = null;
+            shape.FillShapeEntities(ref figures);
+            return figures;
+        }
+
+        /// <summary>
         /// Reads a form's private field, such as a designer control.
         /// </summary>
         public static T Field<T>(object owner, string name)
@@ -70,9 +81,13 @@ namespace Silo.Tests
         /// </summary>
         public static void Pick(frmChild form, vdFigure fig)
         {
-            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(form.vdraw, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
             vdDocument doc = form.vdraw.ActiveDocument;
+            // The first click makes the drawing's grip selection.
+            if (doc.Selections.Count == 0)
+            {
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(form.vdraw, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+            }
             VectorDraw.Professional.vdCollections.vdSelection selection = doc.Selections[doc.Selections.Count - 1];
             selection.RemoveAll();
             selection.AddItem(fig, true);

@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
+using VectorDraw.Geometry;
 using VectorDraw.Professional.Components;
 using VectorDraw.Professional.Constants;
 using VectorDraw.Professional.vdCollections;
@@ -48,11 +49,11 @@ namespace Silo.Tests
             Drawings.Find<接管列表>(doc);
             Drawings.Find<管口表>(doc);
             Assert.Equal("常压", Drawings.Text(doc, 7));
-            // Roof plate: π·6500²/4/cos15°·6·8700/1e9 and edge angle: π·6500·728.8·8700/1e9.
-            Assert.Equal("1793", Drawings.Text(doc, 11));
-            Assert.Equal("129", Drawings.Text(doc, 13));
-            // π·(3270²−3250²)·1000·8700/1e9 = 3564 kg for the first 1000 high, 20 thick band.
-            Assert.Equal(",筒体 DN6500 L=1000 S=20,1,aaaa,3564,3564", Drawings.Find<材料列表>(doc).材料[0]);
+            // Roof plate: π·6500²/4/cos15°·6·7850/1e9 and edge angle: π·6500·728.8·7850/1e9.
+            Assert.Equal("1618", Drawings.Text(doc, 11));
+            Assert.Equal("117", Drawings.Text(doc, 13));
+            // π·(3270²−3250²)·1000·7850/1e9 = 3216 kg for the first 1000 high, 20 thick band.
+            Assert.Equal(",筒体 DN6500 L=1000 S=20,1,aaaa,3216,3216", Drawings.Find<材料列表>(doc).材料[0]);
             main.Close();
         }
 
@@ -70,17 +71,22 @@ namespace Silo.Tests
                 Drawings.Field<Button>(dialog, "btnOK").PerformClick();
             });
             Drawings.Raise(shell, "btnFdEdit_Click", shell, EventArgs.Empty);
-            Drawings.Field<TextBox>(Drawings.Field<Control>(main, "dingST"), "tbzongjingeshu").Text = "8";
+            Control topView = Drawings.Field<Control>(main, "dingST");
+            Drawings.Field<TextBox>(topView, "tbzongjingeshu").Text = "8";
+            Drawings.Field<TextBox>(topView, "tbL_b1").Text = "300";
+            Drawings.Field<ComboBox>(topView, "tbcl_13_xs").Text = "L63×6";
             main.图纸.总图.罐内直径 = 7000;
 
             Drawings.Field<Button>(main, "btnUpdate").PerformClick();
 
             vdDocument doc = Drawings.Doc(main.图纸.总图);
             Assert.Equal("1500;20;aaaa", main.图纸.总图.筒体分带[0]);
-            Assert.Equal(",筒体 DN7000 L=1500 S=20,1,aaaa,5756,5756", Drawings.Find<材料列表>(doc).材料[0]);
+            Assert.Equal(",筒体 DN7000 L=1500 S=20,1,aaaa,5194,5194", Drawings.Find<材料列表>(doc).材料[0]);
             // Hoop ribs: 2·2100·tan(π/8) long, one per longitudinal rib.
             Assert.Contains(",环向筋  L=1740,8,,0,0", Drawings.Find<材料列表>(doc).材料);
-            Assert.Equal("2080", Drawings.Text(doc, 11));
+            Assert.Equal("1877", Drawings.Text(doc, 11));
+            Assert.Equal(300, main.图纸.总图.纵向筋到中心线距离);
+            Assert.Equal("L63×6", main.图纸.总图.横向筋形式);
             main.Close();
         }
 
@@ -89,7 +95,15 @@ namespace Silo.Tests
         {
             frmMain main = Drawings.NewSet();
             frmXiangTuChild form = (frmXiangTuChild)main.图纸.详图.窗体;
-            vdInsert lug = Drawings.Doc(main.图纸.详图).ActiveLayOut.Entities.OfType<vdInsert>().First();
+            vdInsert[] blocks = Drawings.Doc(main.图纸.详图).ActiveLayOut.Entities.OfType<vdInsert>().ToArray();
+            vdInsert lug = blocks[0];
+            // Blocks stand 30 apart whatever their own left edge: xt02's is at x = 5.
+            Box left = blocks[1].Block.BoundingBox();
+            Assert.Equal(30, blocks[2].InsertionPoint.x + blocks[2].Block.BoundingBox().Min.x
+                - (blocks[1].InsertionPoint.x + left.Min.x + left.Width), 6);
+            // A block whose table has no parameters leaves the grid with its header only.
+            main.图纸.详图.GetParamByBlockName(blocks[3].Block.Name).ParamsTable.Clear();
+            Drawings.Pick(form, blocks[3]);
             Drawings.Pick(form, lug);
             C1FlexGrid grid = Drawings.Field<C1FlexGrid>(form, "gridParam");
             Assert.Equal("xt01", lug.Block.Name);
@@ -146,6 +160,15 @@ namespace Silo.Tests
             {
                 frmLayersSet dialog = new frmLayersSet();
                 dialog.Show();
+                // A colour or line weight dialog that is cancelled changes none of the marked layers.
+                ListView list = Drawings.Field<ListView>(dialog, "lstLayers");
+                list.Items["2外轮廓线"].ToolTipText = "ON";
+                list.Items["4标注线"].ToolTipText = "ON";
+                Drawings.WhenShown<VectorDraw.Professional.Dialogs.frmColor>(d => ((Button)d.CancelButton).PerformClick());
+                ClickCell(dialog, list.Items["4标注线"], 1);
+                Drawings.WhenShown<VectorDraw.Professional.Dialogs.GetLineWeightDialog>(d => ((Button)d.CancelButton).PerformClick());
+                ClickCell(dialog, list.Items["4标注线"], 3);
+                Assert.Equal("2外轮廓线,-989855737,Continuous,40", list.Items["2外轮廓线"].Tag.ToString());
                 // The colour, line type and line weight clicks store the picked values in the item's layer.
                 CustomLayers edited = (CustomLayers)Drawings.Field<ListView>(dialog, "lstLayers").Items["2外轮廓线"].Tag;
                 edited.Color = -1023410174;
@@ -164,6 +187,12 @@ namespace Silo.Tests
             {
                 File.Delete(Application.StartupPath + "\\layers.cfg");
             }
+        }
+
+        private static void ClickCell(frmLayersSet dialog, ListViewItem item, int column)
+        {
+            Rectangle cell = item.SubItems[column].Bounds;
+            Drawings.Raise(dialog, "lstLayers_MouseUp", item.ListView, new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0));
         }
 
         [Fact]
@@ -191,6 +220,29 @@ namespace Silo.Tests
             finally
             {
                 File.Delete(Application.StartupPath + "\\fontstyles.cfg");
+            }
+        }
+
+        [Fact]
+        public void TextStyleDialogShowsEachStylesBigFontAndKeepsWhatItsEditorsCannotHold()
+        {
+            string file = Application.StartupPath + "\\fontstyles.cfg";
+            string[] styles = { "中文,romans.shx,Hztxt.shx,4,0.7", "标题,nosuch.shx,gbcbig.shx,5,0.8" };
+            try
+            {
+                File.WriteAllLines(file, styles);
+                frmFontStyleSet dialog = new frmFontStyleSet();
+                dialog.Show();
+                Drawings.Field<ListView>(dialog, "lvFontStyles").Items[1].Selected = true;
+                Assert.Equal("gbcbig.shx", Drawings.Field<ComboBox>(dialog, "cbxBigFont").Text);
+                // A font missing from the list and a height that is not a number keep the style's own.
+                Drawings.Field<TextBox>(dialog, "tbFontHeight").Text = "abc";
+                Drawings.Field<Button>(dialog, "btnOK").PerformClick();
+                Assert.Equal(styles, File.ReadAllLines(file));
+            }
+            finally
+            {
+                File.Delete(file);
             }
         }
 
@@ -241,7 +293,7 @@ namespace Silo.Tests
 
             Assert.Equal(7000, opened.图纸.总图.罐内直径);
             Assert.Equal(5, opened.图纸.总图.筒体分带.Count);
-            Assert.Equal("2080", Drawings.Text(Drawings.Doc(opened.图纸.总图), 11));
+            Assert.Equal("1877", Drawings.Text(Drawings.Doc(opened.图纸.总图), 11));
             Assert.Equal("DN150", Drawings.Text(Drawings.Doc(opened.图纸.接管), 10));
             Assert.Equal(4, Drawings.Doc(opened.图纸.详图).ActiveLayOut.Entities.OfType<vdInsert>().Count());
             opened.Close();

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 using VectorDraw.Professional.vdObjects;
@@ -94,10 +95,10 @@ namespace ParamModal
              string[] c = content.Split(',');
              if (c.Length < 4)
                  return;
-             nrad =double.Parse( c[0]);
-             thickness = double.Parse(c[1]);
-             height =double.Parse( c[2]);
-             bili =double.Parse( c[3]);
+             nrad =double.Parse(c[0], CultureInfo.InvariantCulture);
+             thickness = double.Parse(c[1], CultureInfo.InvariantCulture);
+             height =double.Parse(c[2], CultureInfo.InvariantCulture);
+             bili =double.Parse(c[3], CultureInfo.InvariantCulture);
         }
         /// <summary>
         /// No trailing comma here, so Split gives exactly 4 parts.
@@ -105,10 +106,10 @@ namespace ParamModal
         public override string ToString()
         {
             string ret = "";
-            ret += nrad.ToString()+",";
-            ret += thickness.ToString() + ",";
-            ret += height.ToString() + ",";
-            ret += bili.ToString() ;
+            ret += nrad.ToString(CultureInfo.InvariantCulture)+",";
+            ret += thickness.ToString(CultureInfo.InvariantCulture) + ",";
+            ret += height.ToString(CultureInfo.InvariantCulture) + ",";
+            ret += bili.ToString(CultureInfo.InvariantCulture) ;
             return ret;
         }
         /// <summary>

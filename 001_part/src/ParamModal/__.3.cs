@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 using VectorDraw.Professional.vdObjects;
@@ -226,16 +227,16 @@ namespace ParamModal
             string[] c = content.Split(',');
             if (c.Length < 11)
                 return;
-            nrad = double.Parse(c[0]);
-            frad = double.Parse(c[1]);
-            mrad = double.Parse(c[2]);
-            wrad = double.Parse(c[3]);
-            thickness = double.Parse(c[4]);
-            lsDN = double.Parse(c[5]);
-            tthd = double.Parse(c[6]);
-            bili = double.Parse(c[7]);
-            ttwj = double.Parse(c[8]);
-            gd = double.Parse(c[9]);
+            nrad = double.Parse(c[0], CultureInfo.InvariantCulture);
+            frad = double.Parse(c[1], CultureInfo.InvariantCulture);
+            mrad = double.Parse(c[2], CultureInfo.InvariantCulture);
+            wrad = double.Parse(c[3], CultureInfo.InvariantCulture);
+            thickness = double.Parse(c[4], CultureInfo.InvariantCulture);
+            lsDN = double.Parse(c[5], CultureInfo.InvariantCulture);
+            tthd = double.Parse(c[6], CultureInfo.InvariantCulture);
+            bili = double.Parse(c[7], CultureInfo.InvariantCulture);
+            ttwj = double.Parse(c[8], CultureInfo.InvariantCulture);
+            gd = double.Parse(c[9], CultureInfo.InvariantCulture);
             lsks = int.Parse(c[10]);
         }
         /// <summary>
@@ -245,16 +246,16 @@ namespace ParamModal
         public override string ToString()
         {
             string ret = "";
-            ret += nrad.ToString() + ",";
-            ret += frad.ToString() + ",";
-            ret += mrad.ToString() + ",";
-            ret += wrad.ToString() + ",";
-            ret += thickness.ToString()+ ",";
-            ret += lsDN.ToString()+ ",";
-            ret += tthd.ToString() + ",";
-            ret += bili.ToString() + ",";
-            ret += ttwj.ToString() + ",";
-            ret += gd.ToString() + ",";
+            ret += nrad.ToString(CultureInfo.InvariantCulture) + ",";
+            ret += frad.ToString(CultureInfo.InvariantCulture) + ",";
+            ret += mrad.ToString(CultureInfo.InvariantCulture) + ",";
+            ret += wrad.ToString(CultureInfo.InvariantCulture) + ",";
+            ret += thickness.ToString(CultureInfo.InvariantCulture)+ ",";
+            ret += lsDN.ToString(CultureInfo.InvariantCulture)+ ",";
+            ret += tthd.ToString(CultureInfo.InvariantCulture) + ",";
+            ret += bili.ToString(CultureInfo.InvariantCulture) + ",";
+            ret += ttwj.ToString(CultureInfo.InvariantCulture) + ",";
+            ret += gd.ToString(CultureInfo.InvariantCulture) + ",";
             ret += lsks.ToString() + ",";
             return ret;
         }
@@ -470,7 +471,7 @@ namespace ParamModal
                     lsks.ToString()+"x"+lsDN.ToString("N3"), Document);
                 de.LinePosition = new gPoint(0, tgd/bili - de.TextHeight*1.5);
                 allentites.Add(de);
-                de = Common.AddHDimension(new gPoint(-frad / 2/bili, tgd / bili), new gPoint(frad / 2/bili, tgd), frad / 2 / bili, frad.ToString("N3"), Document);
+                de = Common.AddHDimension(new gPoint(-frad / 2/bili, tgd / bili), new gPoint(frad / 2/bili, tgd / bili), frad / 2 / bili, frad.ToString("N3"), Document);
                 de.LinePosition = new gPoint(0, - de.TextHeight *3.5);
                 allentites.Add(de);
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -54,11 +55,11 @@ namespace ParamModal
             {
                 return;
             }
-            zj = double.Parse(arr[0]);
-            bili = double.Parse(arr[1]);
-            width = double.Parse(arr[2]);
-            height = double.Parse(arr[3]);
-            rad = double.Parse(arr[4]);
+            zj = double.Parse(arr[0], CultureInfo.InvariantCulture);
+            bili = double.Parse(arr[1], CultureInfo.InvariantCulture);
+            width = double.Parse(arr[2], CultureInfo.InvariantCulture);
+            height = double.Parse(arr[3], CultureInfo.InvariantCulture);
+            rad = double.Parse(arr[4], CultureInfo.InvariantCulture);
         }
         /// <summary>
         /// The trailing comma gives a sixth, empty field on split, which the string constructor
@@ -67,11 +68,11 @@ namespace ParamModal
         public override string ToString()
         {
             var str = "";
-            str += zj.ToString() + ",";
-            str += bili.ToString() + ",";
-            str += width.ToString() + ",";
-            str += height.ToString() + ",";
-            str += rad.ToString() + ",";
+            str += zj.ToString(CultureInfo.InvariantCulture) + ",";
+            str += bili.ToString(CultureInfo.InvariantCulture) + ",";
+            str += width.ToString(CultureInfo.InvariantCulture) + ",";
+            str += height.ToString(CultureInfo.InvariantCulture) + ",";
+            str += rad.ToString(CultureInfo.InvariantCulture) + ",";
             return str;
         }
         /// <summary>

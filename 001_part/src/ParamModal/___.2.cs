@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using VectorDraw.Professional.Constants;
@@ -30,28 +31,28 @@ namespace ParamModal
         {
             // The format is the one ToString writes. It has seven values, and the trailing comma
             // adds an empty eighth part that is ignored. With fewer than seven parts, every
-            // default is kept. A non-numeric part throws. Parse and ToString both use the current
-            // culture.
+            // default is kept. A non-numeric part throws. Parse and ToString both use the invariant
+            // culture, so a decimal comma never adds a part.
             string[] vs = content.Split(',');
             if (vs.Length < 7)
                 return;
-            this.nrad= double.Parse(vs[0]);
-            this.mrad= double.Parse(vs[1]);
-            this.wrad= double.Parse(vs[2]);
-            this.thickness= double.Parse(vs[3]);
-            this.lsDN= double.Parse(vs[4]);
-            this.bili= double.Parse(vs[5]);
+            this.nrad= double.Parse(vs[0], CultureInfo.InvariantCulture);
+            this.mrad= double.Parse(vs[1], CultureInfo.InvariantCulture);
+            this.wrad= double.Parse(vs[2], CultureInfo.InvariantCulture);
+            this.thickness= double.Parse(vs[3], CultureInfo.InvariantCulture);
+            this.lsDN= double.Parse(vs[4], CultureInfo.InvariantCulture);
+            this.bili= double.Parse(vs[5], CultureInfo.InvariantCulture);
             this.lsks= int.Parse(vs[6]);
         }
         public override string ToString()
         {
             string t = "";
-            t += this.nrad.ToString() + ",";
-            t += this.mrad.ToString() + ",";
-            t += this.wrad.ToString() + ",";
-            t += this.thickness.ToString() + ",";
-            t += this.lsDN.ToString() + ",";
-            t += this.bili.ToString() + ",";
+            t += this.nrad.ToString(CultureInfo.InvariantCulture) + ",";
+            t += this.mrad.ToString(CultureInfo.InvariantCulture) + ",";
+            t += this.wrad.ToString(CultureInfo.InvariantCulture) + ",";
+            t += this.thickness.ToString(CultureInfo.InvariantCulture) + ",";
+            t += this.lsDN.ToString(CultureInfo.InvariantCulture) + ",";
+            t += this.bili.ToString(CultureInfo.InvariantCulture) + ",";
             // The trailing comma is kept so the output splits into at least seven parts in the
             // string constructor.
             t += this.lsks.ToString() + ",";

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 using VectorDraw.Serialize;
@@ -40,19 +41,19 @@ namespace ParamModal
 		//内直径，螺拴中心线直径，外直径，厚度，螺栓DN,突台高度,突台拐角,比例,螺栓孔数
         public 法兰盖(string content)
         {
-            // With fewer than nine fields every default is kept. Parse uses the current culture,
-            // so text from ToString reads back correctly only under the same culture.
+            // With fewer than nine fields every default is kept. Parse and ToString use the
+            // invariant culture, so the text reads back the same under any culture.
             string[] strContent=content.Split(',');
             if (strContent.Length < 9)
                 return;
-            nrad = double.Parse(strContent[0]);
-            mrad = double.Parse(strContent[1]);
-            wrad = double.Parse(strContent[2]);
-            thickness = double.Parse(strContent[3]);
-            lsDN = double.Parse(strContent[4]);
-            tthd = double.Parse(strContent[5]);
+            nrad = double.Parse(strContent[0], CultureInfo.InvariantCulture);
+            mrad = double.Parse(strContent[1], CultureInfo.InvariantCulture);
+            wrad = double.Parse(strContent[2], CultureInfo.InvariantCulture);
+            thickness = double.Parse(strContent[3], CultureInfo.InvariantCulture);
+            lsDN = double.Parse(strContent[4], CultureInfo.InvariantCulture);
+            tthd = double.Parse(strContent[5], CultureInfo.InvariantCulture);
             type = (突台拐角)int.Parse(strContent[6]);
-            bili = double.Parse(strContent[7]);
+            bili = double.Parse(strContent[7], CultureInfo.InvariantCulture);
             lsks = int.Parse(strContent[8]);
         }
         #endregion
@@ -62,14 +63,14 @@ namespace ParamModal
         public override string ToString()
         {
             string strParam = "";
-            strParam += nrad.ToString() + ",";
-            strParam += mrad.ToString() + ",";
-            strParam += wrad.ToString() + ",";
-            strParam += thickness.ToString() + ",";
-            strParam += lsDN.ToString() + ",";
-            strParam += tthd.ToString() + ",";
+            strParam += nrad.ToString(CultureInfo.InvariantCulture) + ",";
+            strParam += mrad.ToString(CultureInfo.InvariantCulture) + ",";
+            strParam += wrad.ToString(CultureInfo.InvariantCulture) + ",";
+            strParam += thickness.ToString(CultureInfo.InvariantCulture) + ",";
+            strParam += lsDN.ToString(CultureInfo.InvariantCulture) + ",";
+            strParam += tthd.ToString(CultureInfo.InvariantCulture) + ",";
             strParam += ((int)type).ToString() + ",";
-            strParam += bili.ToString() + ",";
+            strParam += bili.ToString(CultureInfo.InvariantCulture) + ",";
             strParam += lsks.ToString() + ",";
             // The trailing comma makes Split return ten fields. The constructor reads only the
             // first nine, in this same order.

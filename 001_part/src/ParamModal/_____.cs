@@ -66,12 +66,15 @@ namespace ParamModal
         /// <summary>
         /// Nested BaseClass figures are exploded recursively, and other figures are cloned so the
         /// cached originals are not moved. Every result is then moved by this entity's ECS matrix,
-        /// because the cached figures are in local coordinates.
+        /// because the cached figures are in local coordinates. A cache emptied by Update is
+        /// rebuilt first, as FillShapeEntities does.
         /// </summary>
         public override vdEntities Explode()
         {
             vdEntities allfigures = new vdEntities();
             vdEntities en;
+            if (allentites.Count == 0)
+                CreateAllfigure();
             foreach (vdFigure obj in allentites)
             {
                 if(obj is BaseClass)
@@ -234,8 +237,10 @@ namespace ParamModal
                 }
                 else
                 {
+                    // The handle sits on the blind flange, so it goes with it.
                     falangai = null;
                     mifengmian = null;
+                    bashou = null;
                 }
                 SetPosition();
                 Update();
@@ -253,6 +258,8 @@ namespace ParamModal
                 falan.外直径 = value;
                 if (falangai != null)
                     falangai.外直径 = value;
+                if (mifengmian != null && falan.突台高度.Equals(0))
+                    mifengmian.外直径 = value;
                 Update();
             }
         }
@@ -436,9 +443,12 @@ namespace ParamModal
             set
             {
                 falan.突台外径 = value;
-                // The blind flange's inner diameter tracks the raised face outer diameter.
+                // The blind flange's inner diameter tracks the raised face outer diameter, and so
+                // does the gasket's outer diameter while there is a raised face.
                 if (falangai != null)
                     falangai.内直径 = value;
+                if (mifengmian != null && !falan.突台高度.Equals(0))
+                    mifengmian.外直径 = value;
                 Update();
             }
         }
@@ -741,7 +751,9 @@ namespace ParamModal
         {
             base.Serialize(serializer);
             // Each present part is written as its string form under its own field name; an absent
-            // part writes nothing.
+            // part writes nothing. The blind flange and gasket exist by default, so their absence
+            // is written as well.
+            serializer.Serialize(是否有法兰盖, "是否有法兰盖");
             if (bashou != null)
                 serializer.Serialize(bashou.ToString(), "bashou");
             if (falangai != null)
@@ -784,6 +796,14 @@ namespace ParamModal
             {
                 guanti = new 管体((string)value);
                 guanti.showDim = false;
+            }
+            else if (fieldname == "是否有法兰盖")
+            {
+                if (!(bool)value)
+                {
+                    falangai = null;
+                    mifengmian = null;
+                }
             }
             else
                 return false;

@@ -453,15 +453,15 @@ namespace 自定义实体
 					// 5 lugs, 35/5 = 7 in integer division, so every 8th slot (i%8==7) is skipped.
 					// That skipped slot is the one spanning a lug angle, since lugs sit every 2π/5
 					// = 8 slots. This only lines up when luozhucount divides evenly by
-					// diaoercount. A diaoercount of 0 throws here.
-					if(i%(luozhucount/diaoercount+1)==luozhucount/diaoercount)
+					// diaoercount. With no lugs no slot is skipped.
+					if(diaoercount!=0&&i%(luozhucount/diaoercount+1)==luozhucount/diaoercount)
 					{
 						jiaoce+=jiaduac;
 						continue;
 					}
 					// No radial divider is drawn before the first slot or right after a skipped
 					// lug slot.
-					if((i-1)%(luozhucount/diaoercount+1)!=luozhucount/diaoercount&&i!=0)
+					if((diaoercount==0||(i-1)%(luozhucount/diaoercount+1)!=luozhucount/diaoercount)&&i!=0)
 					{
 						line = DrawLine(ccPoint.Polar(jiaoce, wdia * ccc / 2.0-juli), ccPoint.Polar(jiaoce, djdia * ccc / 2.0+juli*3), layer1);
 						AddFigure(line);

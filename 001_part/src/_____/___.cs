@@ -90,9 +90,9 @@ namespace 自定义实体
             AddFigure(line);
             line = DrawLine(new gPoint(width * 7.5 / 10, 0), new gPoint(width * 7.5 / 10, WW * (ncount + 1.5)), layer1);
             AddFigure(line);
-            // Starts at WW/2, so it divides the unit and total mass columns in the upper part of
-            // the header only.
-            line = DrawLine(new gPoint(width * 8 / 10, WW / 2), new gPoint(width * 8 / 10, WW * (ncount + 1.5)), layer1);
+            // Starts at 0.75·WW, on the split line, so it divides the unit and total mass columns
+            // in the upper part of the header only.
+            line = DrawLine(new gPoint(width * 8 / 10, WW * 0.75), new gPoint(width * 8 / 10, WW * (ncount + 1.5)), layer1);
             AddFigure(line);
             line = DrawLine(new gPoint(width * 8.5 / 10, 0), new gPoint(width * 8.5 / 10, WW * (ncount + 1.5)), layer1);
             AddFigure(line);

@@ -210,7 +210,7 @@ namespace 自定义实体
             if (vh > totalheight)
             {
                 onef.Height += vh - totalheight;
-                onef.Content = fendai[fendai.Count - 1];
+                fendai[fendai.Count - 1] = onef.Content;
             }
             else
             {
@@ -703,7 +703,7 @@ namespace 自定义实体
                     int sCount = 0;
                     for (int j = 0; j < i; j++)
                     {
-                        if (guankou[j].距离 == g.距离)
+                        if (guankou[j].位置 == "料斗" && guankou[j].距离 == g.距离)
                         {
                             sCount++;
                         }

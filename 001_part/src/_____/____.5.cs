@@ -470,7 +470,7 @@ namespace 自定义实体
         /// </summary>
         private double GetMiDu()
         {
-            double MiDu=8700;
+            double MiDu=7850;
             if (lccl != "钢材")
             {
                 MiDu = 2700; // 2.7*10-3kg/cm3
@@ -771,10 +771,13 @@ namespace 自定义实体
                 ding.筒体内直径 = D;
                 FDInfo fdinfo;
                 fdinfo=new FDInfo();
-                fdinfo.Content=guanbi.分带[0];
                 // Outer diameter is the inner diameter plus twice the first band's thickness. For
-                // example, D=6500 and S=10 give 6520. This needs at least one shell band.
-                ding.筒体外直径 = D+fdinfo.Thickness*2;
+                // example, D=6500 and S=10 give 6520. With no shell band it is left as it was.
+                if (guanbi.分带.Count > 0)
+                {
+                    fdinfo.Content=guanbi.分带[0];
+                    ding.筒体外直径 = D+fdinfo.Thickness*2;
+                }
                 ding.中心开孔内直径 = 中心开孔内直径;
                 ding.中心开孔外直径 = 中心开孔外直径;
                 ding.纵筋编号 = 纵筋编号;
@@ -800,7 +803,8 @@ namespace 自定义实体
             }
             if (cailiaolist != null)
             {
-                if (smallbottom)
+                // The list moves up once, on the first update that numbers it from 15.
+                if (smallbottom && cailiaolist.StartIdx != 15)
                 {
                     cailiaolist.StartIdx = 15;
                     cailiaolist.Origin.y += 32;

@@ -1178,7 +1178,7 @@ namespace 自定义实体
                     // min x 0 and width 100 starting at 30, the next block goes to 160.
                     pt.x -= box.Min.x;
                     ins.InsertionPoint = pt;
-                    pt.x += box.Width + 30;
+                    pt.x += box.Min.x + box.Width + 30;
                     document.ActiveLayOut.Entities.AddItem(ins);
                 }
             }
@@ -1241,11 +1241,17 @@ namespace 自定义实体
             string fName = Application.StartupPath + "\\Data\\temp\\" + blkName + ".vdcl";
             vdDocumentComponent tdoc = new vdDocumentComponent();
             tdoc.Document.Open(fName);
+            // The calculator is lent to the block and then given back the drawing's own document
+            // and data.
+            vdDocument doc = calYT.Document;
+            可计算哑图数据 data = calYT.HDataSet;
             calYT.HDataSet = GetParamByBlockName(blkName);
             calYT.Document = tdoc.Document;
             calYT.Update();
             tdoc.Document.SaveAs(fName);
             tdoc.Dispose();
+            calYT.HDataSet = data;
+            calYT.Document = doc;
         }
     }
 }

@@ -183,21 +183,28 @@ namespace 自定义实体
                     // A font that is not in the document's SHX list gives -1, which leaves the
                     // combo with no selection.
                     cbxFont.SelectedIndex = cbxFont.Items.IndexOf(fontstyle.TTFFont);
-                    // A change in Checked runs cbBigFont_CheckedChanged, which selects the style's
-                    // big font.
+                    // cbBigFont_CheckedChanged selects the style's big font. It is run here too,
+                    // because Checked raises it only when it changes.
                     cbBigFont.Checked = fontstyle.BigFont != "";
+                    cbBigFont_CheckedChanged(cbBigFont, EventArgs.Empty);
                     tbFontHeight.Text = fontstyle.Height.ToString();
                     tbFontWidthFactor.Text = fontstyle.WidthFactor.ToString();
                 }
                 else
                 {
                     var fontstyle = e.Item.Tag as CustomFontStyle;
-                    fontstyle.TTFFont = cbxFont.Text;
-                    fontstyle.BigFont = cbBigFont.Checked ? cbxBigFont.Text : "";
-                    // Text that is not a number makes double.Parse throw here. Both parsing and
-                    // the ToString calls above use the current culture.
-                    fontstyle.Height = double.Parse(tbFontHeight.Text);
-                    fontstyle.WidthFactor = double.Parse(tbFontWidthFactor.Text);
+                    // A combo with no selection, as for a font missing from the list, and text
+                    // that is not a number keep the style's own value. Both parsing and the
+                    // ToString calls above use the current culture.
+                    if (cbxFont.SelectedIndex != -1)
+                        fontstyle.TTFFont = cbxFont.Text;
+                    if (!cbBigFont.Checked || cbxBigFont.SelectedIndex != -1)
+                        fontstyle.BigFont = cbBigFont.Checked ? cbxBigFont.Text : "";
+                    double v;
+                    if (double.TryParse(tbFontHeight.Text, out v))
+                        fontstyle.Height = v;
+                    if (double.TryParse(tbFontWidthFactor.Text, out v))
+                        fontstyle.WidthFactor = v;
                 }
             }
         }

@@ -109,7 +109,8 @@ namespace 自定义实体
                 }
             }
 
-            lstLayers.RedrawItems(0, lstLayers.Items.Count - 1, false);
+            if (lstLayers.Items.Count != 0)
+                lstLayers.RedrawItems(0, lstLayers.Items.Count - 1, false);
         }
 
         private void lstLayers_MouseDown(object sender, MouseEventArgs e)
@@ -179,7 +180,8 @@ namespace 自定义实体
                     }
             }
 
-            lstLayers.RedrawItems(0, lstLayers.Items.Count - 1, false);
+            if (lstLayers.Items.Count != 0)
+                lstLayers.RedrawItems(0, lstLayers.Items.Count - 1, false);
         }
 
         private void lstLayers_DrawSubItem(object sender, DrawListViewSubItemEventArgs e)
@@ -229,6 +231,7 @@ namespace 自定义实体
                     //string
                     r = new Rectangle(e.Bounds.Left + 13, e.Bounds.Top, e.Bounds.Width - 14, e.Bounds.Height);
                     e.Graphics.DrawString(str, this.Font, brush, r, format);
+                    brh.Dispose();
 
                     break;
                 case 2:
@@ -281,6 +284,8 @@ namespace 自定义实体
                         e.Graphics.DrawString(str1, this.Font, brush, r, format);
                     break;
             }
+            pen.Dispose();
+            format.Dispose();
         }
         #endregion
         

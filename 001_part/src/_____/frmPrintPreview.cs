@@ -37,9 +37,9 @@ namespace 自定义实体{
     		if (mprinter!=null)
     		{
     			// The margins are always 10 on every side, and the output is always black and
-    			// white. Scale-to-fit runs last, after orientation and paper are set.
+    			// white. Scale-to-fit and centring run last, after orientation, margins and paper
+    			// are set.
     			mprinter.LandScape=radioLand.Checked;
-    			mprinter.CenterDrawingToPaper();
     			MARGINS newMargins=new MARGINS();
     			newMargins.Top=10;
     			newMargins.Bottom=10;
@@ -58,6 +58,7 @@ namespace 自定义实体{
     			this.Update();
     			mprinter.OutInBlackWhite = true;
     			mprinter.PrintScaleToFit();
+    			mprinter.CenterDrawingToPaper();
          	}
    
     	}
@@ -67,7 +68,10 @@ namespace 自定义实体{
     		if (mprinter != null)
     		{
 				// The preview is rendered at 96 dpi into the picture box's display rectangle.
+				Image old = picPreview.Image;
 				picPreview.Image = mprinter.DrawToBitmap(96.0F,picPreview.DisplayRectangle,false);
+				if (old != null)
+					old.Dispose();
 				picPreview.Update();
     		}
  		}
@@ -108,7 +112,7 @@ namespace 自定义实体{
     			}
     			else
     			{
-    				radioLand.Checked=false;
+    				radioPortrait.Checked=true;
     			}
     		}
     	}

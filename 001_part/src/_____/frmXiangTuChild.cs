@@ -60,8 +60,10 @@ namespace 自定义实体 {
                 string blockname = (gripSelection[0] as vdInsert).Block.Name;
                 可计算哑图数据 p = cowner.GetParamByBlockName(blockname);
                 gridParam.Enabled = true;
-                // Row 0 is the header, so parameters start at row 1.
+                // Row 0 is the header, so parameters start at row 1, which must exist even after
+                // a block with no parameters trimmed the grid to the header.
                 int cnt = 1;
+                gridParam.Rows.Count = cnt + 1;
                 foreach (可计算哑图数据.ParamsTableRow row in p.ParamsTable) {
                     gridParam.Rows[cnt][1] = row.ParamName;
                     gridParam.Rows[cnt][2] = row.ParamValue;
