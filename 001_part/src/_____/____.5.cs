@@ -847,7 +847,7 @@ namespace 自定义实体
                     }
                     // Unit weight is the annulus area times the band height times density. For
                     // example, D=6500, S=10, L=2000 gives π(3260²−3250²)·2000 ≈ 4.09e8 mm³, and at
-                    // 8700 that is about 3559 kg.
+                    // 7850 that is about 3211 kg.
                     weight = GetMiDu()
                         * (Math.PI*(D / 2 + fdinfo.Thickness) * (D / 2 + fdinfo.Thickness) 
                         - Math.PI * (D / 2 * D / 2))
@@ -887,7 +887,7 @@ namespace 自定义实体
                         + fdinfo.Thickness / 2+sD/2;
                     // Cone shell volume is slant length H/cos(alpha) times thickness times the
                     // mean circumference. With the numbers above, this is about 1.48e8 mm³, or
-                    // about 1290 kg at 8700.
+                    // about 1164 kg at 7850.
                     Tiji = fdinfo.Height/Math.Cos(alpha)* fdinfo.Thickness*R
                         *2*Math.PI;
                     double zhongliang = Tiji * GetMiDu() / 1000000000;

@@ -1021,7 +1021,7 @@ namespace 自定义实体
         private double GetMiDu()
         {
             double midu;
-            midu = 8700;
+            midu = 7850;
             // Exact string match: any value other than "钢材", including an empty one, gets 2700.
             if (lccl != "钢材")
             {
