@@ -31,6 +31,7 @@ namespace 自定义实体
             format.Alignment = StringAlignment.Center;
             format.LineAlignment = StringAlignment.Center;
             e.Graphics.DrawString(e.Header.Text, this.Font, Brushes.Black, (float)(e.Bounds.Left + e.Bounds.Width / 2d), (float)(e.Bounds.Top + e.Bounds.Height / 2d), format);
+            format.Dispose();
         }
 
         private void lstLayers_MouseUp(object sender, MouseEventArgs e)
