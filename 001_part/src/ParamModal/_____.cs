@@ -800,10 +800,7 @@ namespace ParamModal
             else if (fieldname == "是否有法兰盖")
             {
                 if (!(bool)value)
-                {
-                    falangai = null;
-                    mifengmian = null;
-                }
+                    是否有法兰盖 = false;
             }
             else
                 return false;
