@@ -9,7 +9,7 @@ using System.IO;
 
 namespace 自定义实体
 {
-    public static class Common11
+    public static class Common
     {
         /// <summary>
         /// The points are cloned, so the dimension does not share the caller's objects. With a null
