@@ -27,7 +27,7 @@ namespace Silo.Tests
     public class JobTests
     {
         [Fact]
-        public void J1_MainWindowOpensTheThreeDrawingsOfANewSet()
+        public void MainWindowOpensTheThreeDrawingsOfANewSet()
         {
             frmMain main = Drawings.NewSet();
 
@@ -39,7 +39,7 @@ namespace Silo.Tests
         }
 
         [Fact]
-        public void J2_GeneralDrawingShowsItsViewsAndComputedLabels()
+        public void GeneralDrawingShowsItsViewsAndComputedLabels()
         {
             frmMain main = Drawings.NewSet();
             vdDocument doc = Drawings.Doc(main.图纸.总图);
@@ -58,7 +58,7 @@ namespace Silo.Tests
         }
 
         [Fact]
-        public void J3_UpdateTakesTheBandsTopViewAndDiameterFromThePanel()
+        public void UpdateTakesTheBandsTopViewAndDiameterFromThePanel()
         {
             frmMain main = Drawings.NewSet();
             Drawings.Field<TabControl>(main, "tabControl").SelectedIndex = 1;
@@ -91,7 +91,7 @@ namespace Silo.Tests
         }
 
         [Fact]
-        public void J4_DetailBlockParametersAreEditedAndReevaluated()
+        public void DetailBlockParametersAreEditedAndReevaluated()
         {
             frmMain main = Drawings.NewSet();
             frmXiangTuChild form = (frmXiangTuChild)main.图纸.详图.窗体;
@@ -117,7 +117,7 @@ namespace Silo.Tests
         }
 
         [Fact]
-        public void J5_NozzleParametersLabelsAndFlangeSelection()
+        public void NozzleParametersLabelsAndFlangeSelection()
         {
             frmMain main = Drawings.NewSet();
             frmJieGuanChild form = (frmJieGuanChild)main.图纸.接管.窗体;
@@ -154,7 +154,7 @@ namespace Silo.Tests
         }
 
         [Fact]
-        public void J6_LayerDialogSettingsAreAppliedToTheNextTemplate()
+        public void LayerDialogSettingsAreAppliedToTheNextTemplate()
         {
             try
             {
@@ -196,7 +196,7 @@ namespace Silo.Tests
         }
 
         [Fact]
-        public void J7_TextStyleDialogSettingsAreAppliedToTheNextTemplate()
+        public void TextStyleDialogSettingsAreAppliedToTheNextTemplate()
         {
             try
             {
@@ -247,7 +247,7 @@ namespace Silo.Tests
         }
 
         [Fact]
-        public void J8_PrintPreviewDrawsTheActiveDrawing()
+        public void PrintPreviewDrawsTheActiveDrawing()
         {
             frmMain main = Drawings.NewSet();
             int drawing = DarkPixelsInPreview(Drawings.Doc(main.图纸.总图));
@@ -276,9 +276,9 @@ namespace Silo.Tests
         }
 
         [Fact]
-        public void J9_SavedSetOpensWithItsParametersAndDrawings()
+        public void SavedSetOpensWithItsParametersAndDrawings()
         {
-            string file = Path.Combine(Path.GetTempPath(), "silo-j9.lc");
+            string file = Path.Combine(Path.GetTempPath(), "silo-saved.lc");
             frmMain main = Drawings.NewSet();
             main.图纸.总图.罐内直径 = 7000;
             Drawings.Field<Hashtable>(main.图纸.接管, "values")["jg_DN"] = "150";
