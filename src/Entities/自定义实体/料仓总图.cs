@@ -487,8 +487,7 @@ namespace 自定义实体
         {
             base.DocumentChanged();
             // 添加设计参数
-            string s="ParamName like \'sheji%\'";
-            DataView dv = new DataView(calYT.HDataSet.ParamsTable,s,"",DataViewRowState.CurrentRows);
+            DataView dv = new DataView(calYT.HDataSet.ParamsTable,"ParamName like \'sheji%\'","",DataViewRowState.CurrentRows);
             可计算哑图数据.ParamsTableRow r;
             foreach (DataRowView drv in dv)
             {
@@ -904,12 +903,12 @@ namespace 自定义实体
                 if (jiaqiangquarr.Length > 0)
                 {
                     // 看有几个分带数据,就有几排加强圈,明细也是一样
-                    string mingchneg="罐壁加强圈-" + 加强圈形式;
+                    string mingcheng="罐壁加强圈-" + 加强圈形式;
                     // Ring weight is circumference π·D times the section area of the chosen
                     // profile times density. The area lookup is in mm².
                     double Zhongliang = Math.PI * D * 查询材料截面积(加强圈形式) * GetMiDu() 
                         / 1000000000;
-                    cailiaolist.材料.Add("," + mingchneg
+                    cailiaolist.材料.Add("," + mingcheng
                         + "," + jiaqiangquarr.Length.ToString()
                         + "," + 加强圈材料 + "," + Zhongliang.ToString("#0") + ","
                         + (Zhongliang * jiaqiangquarr.Length).ToString("#0"));
@@ -945,10 +944,10 @@ namespace 自定义实体
                 }
                 #endregion
                 #region 包边角钢
-                string flag=Path.GetFileNameWithoutExtension(document.FileName).ToUpper();
+                string docName=Path.GetFileNameWithoutExtension(document.FileName).ToUpper();
                 // The edge angle row is added only for files 11, 22 and 33. This list is narrower
                 // than the one used for the full top view.
-                if (flag == "11" || flag == "22" || flag=="33")
+                if (docName == "11" || docName == "22" || docName=="33")
                 {
                     {
                         double length;

@@ -1170,7 +1170,6 @@ namespace 自定义实体
                     ins.SetUnRegisterDocument(document);
                     ins.InitializeProperties();
                     ins.setDocumentDefaults();
-                    string blkName = Path.GetFileNameWithoutExtension(fName);
                     vdBlock blk= document.Blocks.AddFromFile(fName, true);
                     ins.Block = blk;
                     Box box=blk.BoundingBox();
@@ -1198,7 +1197,6 @@ namespace 自定义实体
             {
                 string fName = Application.StartupPath + "\\Data\\temp\\" + bNames[i] + ".vdcl";
                 UpdateBlockContent(bNames[i]);
-                string blkName = Path.GetFileNameWithoutExtension(fName);
                 document.Blocks.AddFromFile(fName, true);
             }
             document.Redraw(false);
