@@ -25,7 +25,7 @@ namespace VectorDraw.Professional.vdObjects
         }
     }
 
-    /// <summary>The view half's access to Box corners.</summary>
+    /// <summary>Box corners as four numbers, and a Box from two corners.</summary>
     internal static class BoxUtil
     {
         internal static void Bounds(Box b, out double x0, out double y0, out double x1, out double y1)

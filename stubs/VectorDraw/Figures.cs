@@ -623,7 +623,6 @@ namespace VectorDraw.Professional.vdFigures
         /// <summary>Default text place (centre of the text's baseline), its rotation and its label.</summary>
         gPoint DefaultText(out double rotation, out string label)
         {
-            double th = TextHeight;
             if (IsRadial)
             {
                 rotation = Geo.Readable(d1.GetAngle(linePos));

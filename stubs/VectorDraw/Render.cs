@@ -127,7 +127,7 @@ namespace VectorDraw.Render
             this.g = g; this.map = map; this.blackWhite = blackWhite;
         }
 
-        Color Fix(Color c)
+        Color DrawColor(Color c)
         {
             if (!Override.IsEmpty) return Override;
             if (blackWhite || c.IsEmpty) return Color.Black;
@@ -140,7 +140,7 @@ namespace VectorDraw.Render
             if (a == null || b == null) return;
             PointF p = map.ToScreen(a.x, a.y), q = map.ToScreen(b.x, b.y);
             if (!Visible(Math.Min(p.X, q.X), Math.Min(p.Y, q.Y), Math.Max(p.X, q.X), Math.Max(p.Y, q.Y))) return;
-            using (Pen pen = new Pen(Fix(color), PenWidth))
+            using (Pen pen = new Pen(DrawColor(color), PenWidth))
                 g.DrawLine(pen, p, q);
         }
 
@@ -158,7 +158,7 @@ namespace VectorDraw.Render
                 double a = startAngle + span * i / n;
                 pts[i] = map.ToScreen(center.x + radius * Math.Cos(a), center.y + radius * Math.Sin(a));
             }
-            using (Pen pen = new Pen(Fix(color), PenWidth))
+            using (Pen pen = new Pen(DrawColor(color), PenWidth))
                 g.DrawLines(pen, pts);
         }
 
@@ -177,7 +177,7 @@ namespace VectorDraw.Render
             float ascent = em * family.GetCellAscent(FontStyle.Regular) / family.GetEmHeight(FontStyle.Regular);
             using (Font font = new Font(family, em, FontStyle.Regular, GraphicsUnit.Pixel))
             using (StringFormat fmt = (StringFormat)StringFormat.GenericTypographic.Clone())
-            using (Brush brush = new SolidBrush(Fix(color)))
+            using (Brush brush = new SolidBrush(DrawColor(color)))
             {
                 fmt.FormatFlags |= StringFormatFlags.NoWrap | StringFormatFlags.NoClip;
                 float width = g.MeasureString(text, font, new PointF(0, 0), fmt).Width;

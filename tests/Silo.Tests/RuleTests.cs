@@ -13,7 +13,7 @@ using 料仓;
 namespace Silo.Tests
 {
     /// <summary>
-    /// The rules the jobs rest on: the hopper series, band texts, the material list and the detail
+    /// The rules the drawings rest on: the hopper series, band texts, the material list and the detail
     /// block cache.
     /// </summary>
     public class RuleTests

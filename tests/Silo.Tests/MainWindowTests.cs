@@ -22,9 +22,9 @@ using 料仓.Comp;
 namespace Silo.Tests
 {
     /// <summary>
-    /// One test a job, each run as the main window joins the drawings.
+    /// What the user does through the main window and the settings dialogs, each run as the main window joins the drawings.
     /// </summary>
-    public class JobTests
+    public class MainWindowTests
     {
         [Fact]
         public void MainWindowOpensTheThreeDrawingsOfANewSet()
