@@ -82,12 +82,6 @@ namespace VectorDraw.Geometry
         internal gPoints Copy() { gPoints c = new gPoints(); c.AddRange(this); return c; }
     }
 
-    /// <summary>A matrix's properties; the callers read none, so none are kept.</summary>
-    public class MatrixProperties
-    {
-        internal MatrixProperties() { }
-    }
-
     /// <summary>
     /// A 2D affine transform: x' = A·x + B·y + C, y' = D·x + E·y + F (z is moved by Z).
     /// The operations append to the transform: after m.TranslateMatrix(...) the matrix first does what it did
@@ -181,8 +175,6 @@ namespace VectorDraw.Geometry
             return Math.Abs(A - 1) < eps && Math.Abs(B) < eps && Math.Abs(C) < eps && Math.Abs(D) < eps
                 && Math.Abs(E - 1) < eps && Math.Abs(F) < eps && Math.Abs(Z) < eps;
         }
-
-        public MatrixProperties Properties { get { return new MatrixProperties(); } }
 
         /// <summary>The transform that applies <paramref name="a"/> first and then <paramref name="b"/>.</summary>
         public static Matrix operator *(Matrix a, Matrix b)

@@ -72,15 +72,13 @@ namespace ParamModal
         public override vdEntities Explode()
         {
             vdEntities allfigures = new vdEntities();
-            vdEntities en;
             if (allentites.Count == 0)
                 CreateAllfigure();
             foreach (vdFigure obj in allentites)
             {
                 if(obj is BaseClass)
                 {
-                    en = (obj as BaseClass).Explode();
-                    foreach (vdFigure fig in en)
+                    foreach (vdFigure fig in (obj as BaseClass).Explode())
                     {
                         allfigures.AddItem(fig);
                     }
@@ -145,8 +143,6 @@ namespace ParamModal
             // An identity transform is skipped without calling the base.
             if (mat.IsUnitMatrix())
                 return;
-            Matrix m = ECSMatrix * mat;
-            var pp = m.Properties;
             base.Transformby(mat);
         }
     }
@@ -882,8 +878,7 @@ namespace ParamModal
             {
                 dim.Layer = lay;
             }
-            vdColor color = new vdColor(System.Drawing.Color.Yellow);
-            dim.PenColor = color;//设置颜色为黄色
+            dim.PenColor = new vdColor(System.Drawing.Color.Yellow);//设置颜色为黄色
             return dim;
         }
 
@@ -910,8 +905,7 @@ namespace ParamModal
             {
                 dim.Layer = lay;
             }
-            vdColor color = new vdColor(System.Drawing.Color.Yellow);
-            dim.PenColor = color;//设置颜色为黄色
+            dim.PenColor = new vdColor(System.Drawing.Color.Yellow);//设置颜色为黄色
             dim.dimType = VdConstDimType.dimAngular3P;
             dim.UsingDefaultTextPosition = true;
             dim.dimText = dimText;
@@ -942,8 +936,7 @@ namespace ParamModal
             dim.dimType = VdConstDimType.dimRadial;
             dim.UsingDefaultTextPosition = true;
             dim.dimText = dimText;
-            vdColor color = new vdColor(System.Drawing.Color.Yellow);
-            dim.PenColor = color;//设置颜色为黄色
+            dim.PenColor = new vdColor(System.Drawing.Color.Yellow);//设置颜色为黄色
             return dim;
         }
 

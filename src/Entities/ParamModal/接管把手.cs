@@ -49,8 +49,7 @@ namespace ParamModal
         /// </summary>
         public 接管把手(string content)
         {
-            var str = content;
-            var arr = str.Split(new char[] { ',' });
+            var arr = content.Split(new char[] { ',' });
             if (arr.Length < 5)
             {
                 return;
@@ -181,10 +180,10 @@ namespace ParamModal
         {
             allentites.Clear();
             vdDimension dim = null;
-            var blue = new vdColor(Color.Lime);
+            var lime = new vdColor(Color.Lime);
             var red = new vdColor(Color.Red);
             vdLine line = new vdLine(new gPoint(width / 2 / bili, 0), new gPoint(width / 2 / bili, (height - rad) / bili));
-            line.PenColor = blue;
+            line.PenColor = lime;
             allentites.Add(line);
             if (showDim)
             {
@@ -207,7 +206,7 @@ namespace ParamModal
             allentites.Add(line);
 
             line = new vdLine(new gPoint(-width / 2 / bili, 0), new gPoint(-width / 2 / bili, (height - rad) / bili));
-            line.PenColor = blue;
+            line.PenColor = lime;
             allentites.Add(line);
 
             line = new vdLine(new gPoint(-(width + zj) / 2 / bili, 0), new gPoint(-(width + zj) / 2 / bili, (height - rad) / bili));
@@ -222,7 +221,7 @@ namespace ParamModal
             allentites.Add(line);
 
             line = new vdLine(new gPoint(-(width / 2 - rad) / bili, height / bili), new gPoint((width / 2 - rad) / bili, height / bili));
-            line.PenColor = blue;
+            line.PenColor = lime;
             allentites.Add(line);
 
             line = new vdLine(new gPoint(-(width / 2 - rad) / bili, (height + zj / 2) / bili), new gPoint((width / 2 - rad) / bili, (height + zj / 2) / bili));
@@ -256,7 +255,7 @@ namespace ParamModal
             // so each arc meets a leg and the bar.
             arc.StartAngle = Math.PI / 2;
             arc.EndAngle = Math.PI;
-            arc.PenColor = blue;
+            arc.PenColor = lime;
             allentites.Add(arc);
             if (showDim)
             {
@@ -287,7 +286,7 @@ namespace ParamModal
             arc.Radius = rad / bili;
             arc.StartAngle = 0;
             arc.EndAngle = Math.PI / 2;
-            arc.PenColor = blue;
+            arc.PenColor = lime;
             allentites.Add(arc);
             center = new gPoint((width / 2 - rad) / bili, (height - rad) / bili);
             arc = new vdArc();

@@ -411,15 +411,15 @@ namespace ParamModal
                             this.Transformby(mtx);
                             break;
                         case 1:
-                            gPoint _minmod = new gPoint(_p[1]);
-                            _minmod = this.ECSMatrix.Transform(_minmod);
-                            _minmod += new gPoint(dx, dy, 0.0);
+                            gPoint newPt = new gPoint(_p[1]);
+                            newPt = this.ECSMatrix.Transform(newPt);
+                            newPt += new gPoint(dx, dy, 0.0);
                             // The dragged grip's distance from Origin times the sine of its angle
                             // less Rotation gives its height along the shape's local Y. Times bili
                             // gives model units, and tthd is subtracted because the grip sits on
                             // the top face. Example: bili 2, tthd 2, grip dropped at local height
                             // 10 gives thickness 10*2-2 = 18.
-                            thickness = this.Origin.Distance2D(_minmod) * Math.Sin(Origin.GetAngle(_minmod) - this.Rotation) * bili - tthd;
+                            thickness = this.Origin.Distance2D(newPt) * Math.Sin(Origin.GetAngle(newPt) - this.Rotation) * bili - tthd;
                             break;
                         default:
                             break;
