@@ -171,14 +171,14 @@ namespace 自定义实体
         }
         public vdArc DrawArc(gPoint center, double radius, double startAng, double endang, string layerName)
         {
-            vdArc cir = new vdArc();
-            cir.Center = center;
-            cir.Radius = radius;
-            cir.StartAngle = startAng;
-            cir.EndAngle = endang;
+            vdArc arc = new vdArc();
+            arc.Center = center;
+            arc.Radius = radius;
+            arc.StartAngle = startAng;
+            arc.EndAngle = endang;
 
-            this.SetFigureToLayer(cir, layerName);
-            return cir;
+            this.SetFigureToLayer(arc, layerName);
+            return arc;
         }
 
         public vdText DrawCenterText(gPoint InsertPoint, string Text, String layerName)
@@ -283,7 +283,7 @@ namespace 自定义实体
             dim.dimText = dimText;
             dim.LinePosition = textPos;
             dim.TextPosition = textPos;
-            dim.TextHorRotation = default(VdConstDimTextHorRot);
+            dim.TextHorRotation = VdConstDimTextHorRot.vdAlignTextHor;
 
             dim.dimType = VdConstDimType.dimRotated;
             return dim;
@@ -298,7 +298,7 @@ namespace 自定义实体
             dim.dimText = dimText;
             dim.LinePosition = textPos;
             dim.TextPosition = textPos;
-            dim.TextMovement = default(VdConstDimTextMovement);
+            dim.TextMovement = VdConstDimTextMovement.MoveLineWithText;
 
             dim.dimType = VdConstDimType.dimRotated;
 

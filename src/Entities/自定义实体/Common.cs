@@ -150,21 +150,21 @@ namespace 自定义实体
         }
         public static vdInsert DrawInsert(string blockfileName,vdDocument doc)
         {
-            vdInsert vtextInsert = new vdInsert();//创建块Insert
+            vdInsert insert = new vdInsert();//创建块Insert
             // doc must not be null. The insert is added to the active layout's entities before its
             // block is assigned.
-            vtextInsert.SetUnRegisterDocument(doc);
-            doc.ActionLayout.Entities.AddItem(vtextInsert);
-            vtextInsert.InitializeProperties();
-            vtextInsert.setDocumentDefaults();
+            insert.SetUnRegisterDocument(doc);
+            doc.ActionLayout.Entities.AddItem(insert);
+            insert.InitializeProperties();
+            insert.setDocumentDefaults();
             // Blocks are looked up by file name without extension. A file is therefore loaded once
             // per document, and an existing block of the same name is reused.
             string filename = Path.GetFileNameWithoutExtension(blockfileName);
             vdBlock vblock = doc.Blocks.FindName(filename);
             if (vblock == null)
                 vblock = doc.Blocks.AddFromFile(blockfileName, true);
-            vtextInsert.Block = vblock;
-            return vtextInsert;
+            insert.Block = vblock;
+            return insert;
         }
 
         public static vdArc DrawArc(gPoint center, double startAngle, double endAngle, double rad)

@@ -114,8 +114,7 @@ namespace 自定义实体
             for (int i = 0; i < fendai.Count - 1; i++)
             {
                 fdInfo.Content = fendai[i];
-                var idcfsds = CreateFDFigure(top, fdInfo, xs, i);
-                AddFigures(idcfsds);
+                AddFigures(CreateFDFigure(top, fdInfo, xs, i));
                 top += fdInfo.Height;
             }
             return top * xs;
@@ -133,8 +132,7 @@ namespace 自定义实体
             for (int i = 0; i < fendai.Count - 1; i++)
             {
                 fdInfo.Content = fendai[i];
-                var idcfsds = CreateFDFigure(top, fdInfo, xs, i);
-                AddFigures(idcfsds);
+                AddFigures(CreateFDFigure(top, fdInfo, xs, i));
 
                 // Bands stack upward from y = 0 in real units, and CreateFDFigure applies xs.
                 top += fdInfo.Height;
@@ -201,9 +199,9 @@ namespace 自定义实体
             gPoint point;
             point = new gPoint(-WW - D / 2 * xs, (startHeight * xs + zongheight / 2));
             vdLine line;
-            // Leader at 2.8274… rad = 9π/10 (162°), 50 units up and to the left from the wall's
+            // Leader at 9π/10 (162°), 50 units up and to the left from the wall's
             // mid-height.
-            line = DrawLine(point, point.Polar(2.827433388230814, 50), layer2);
+            line = DrawLine(point, point.Polar(Math.PI * 0.9, 50), layer2);
             alist.Add(line);
 
             // Band labels start at StartIdx, so with the default 11 the first band is labelled 11.
@@ -250,8 +248,7 @@ namespace 自定义实体
                     gPoint dpoint11 = gPoint.MidPoint(line.StartPoint, line.EndPoint);
                     gPoint dpoint22 = new gPoint(trueWidth/2, 0);
                     gPoint dpointText = new gPoint(dpoint11.x, dpoint11.y / 2);
-                    vdDimension temppp = DrawVDimension(dpoint11, dpoint22, dpointText, tempinfo.距离.ToString());
-                    AddFigure(temppp);
+                    AddFigure(DrawVDimension(dpoint11, dpoint22, dpointText, tempinfo.距离.ToString()));
                 }
             }
         }

@@ -238,8 +238,8 @@ namespace 自定义实体
             }
 
             //需要加下去
-            double cg2 = angle / 2 / 180 * Math.PI;
-            double h1 = sr * Math.Sin(cg2);
+            double cg = angle / 2 / 180 * Math.PI;
+            double h1 = sr * Math.Sin(cg);
             if (h1 > onef.Height)
             {
                 double ch = h1 + 10 - onef.Height;
@@ -275,8 +275,7 @@ namespace 自定义实体
             for (int i = 0; i < fendai.Count; i++)
             {
                 onef.Content = fendai[i];
-                List<vdFigure> figuretmp = CreateFDFigure(startHeight, onef, xs, i);
-                AddFigures(figuretmp);
+                AddFigures(CreateFDFigure(startHeight, onef, xs, i));
 
                 startHeight += onef.Height;
             }
@@ -285,8 +284,7 @@ namespace 自定义实体
             {
                 // The small hopper takes the lowest band's thickness so it clears the main plate.
                 onef.Content = fendai[0];
-                List<vdFigure> figuretmp = CreateSmallDFigure(xs, onef.Thickness);
-                AddFigures(figuretmp);
+                AddFigures(CreateSmallDFigure(xs, onef.Thickness));
             }
 
             //画管口
@@ -366,8 +364,8 @@ namespace 自定义实体
             // not at its own height. The h above it is added back at the height dimension.
             if (idx == fendai.Count - 1 && !sr.Equals(0))
             {
-                double cg2 = ((D / 2 - sD / 2) * xs - w) / Math.Tan(cg);
-                th = cg2 - startHeight * xs;
+                double topHeight = ((D / 2 - sD / 2) * xs - w) / Math.Tan(cg);
+                th = topHeight - startHeight * xs;
             }
 
             //绘制漏斗

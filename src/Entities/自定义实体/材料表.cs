@@ -145,7 +145,7 @@ namespace 自定义实体
             // is yellow.
             vdLayer layerText = Document.Layers.FindName(this.layerText);
             double WW = width / 25;
-            vdColor colorWhite = new vdColor(System.Drawing.Color.Yellow);
+            vdColor colorYellow = new vdColor(System.Drawing.Color.Yellow);
             vdText vtext = new vdText();
             vtext.WidthFactor = 0.8;
             vtext.TextString = zhongwen;
@@ -161,7 +161,7 @@ namespace 自定义实体
             }
             else
             {
-                vtext.PenColor = colorWhite;
+                vtext.PenColor = colorYellow;
             }
             vtext.Style = Document.TextStyles.Standard;
             if (Document.TextStyles.FindName("中文") != null)

@@ -27,15 +27,10 @@ namespace 自定义实体
         protected override void CreateAllfigure()
         {
             base.CreateAllfigure();
-            vdLayer layer = Document.Layers.FindName(layerText);
             int n = guankou.Count;
             // Row height is a twentieth of the width, so the table scales as one piece; at width
             // 180 each band is 9 high.
             double h = width / 20;
-
-            vdColor jihecolor = new vdColor(Color.Lime);
-            vdColor hintcolor = new vdColor(Color.Red);
-            vdColor color = new vdColor(Color.Yellow);
 
             vdLine line = DrawLine(new gPoint(0, 0), new gPoint(0, -h * (n+2)), layer1);
             AddFigure(line);
@@ -117,7 +112,6 @@ namespace 自定义实体
             double h = width / 20;
            
             vdColor color = new vdColor(Color.Yellow);
-            vdColor hintcolor = new vdColor(Color.Red);
 
             vdText text = new vdText();
             text.TextString = zhongwen;

@@ -23,7 +23,7 @@ namespace 自定义实体
 		double wfldia = 32.4;	// 法兰外径
 		double djdia = 134.0;	// 地脚螺栓中心圆直径
 		double huanxiangjinrad = 84.0;	// 环向筋半径
-		double startangle = 0.1308996938995747;//纵向筋起始角，弧度制，即7.5度
+		double startangle = 7.5 / 180 * Math.PI;//纵向筋起始角，弧度制，即7.5度
 
 		int zongJcount = 16;	// 纵向筋数量
 		int diaoercount = 5;	// 吊耳数量
@@ -221,10 +221,7 @@ namespace 自定义实体
 			double ccc=trueWidth/ndia;
 			base.CreateAllfigure();
 			
-			vdColor ylw=new vdColor(System.Drawing.Color.Lime);
-			vdColor red=new vdColor(System.Drawing.Color.Red);
-			vdColor ohang=new vdColor(System.Drawing.Color.Yellow);
-			vdColor wlan=new vdColor(System.Drawing.Color.LightSeaGreen);
+			vdColor lime=new vdColor(System.Drawing.Color.Lime);
 			
 			vdCircle cirl;
 			if(fulldraw)
@@ -363,7 +360,7 @@ namespace 自定义实体
 
 					pti = new vdPoint();
 					pti.InsertionPoint = st;
-					pti.PenColor=ylw;
+					pti.PenColor=lime;
 					AddFigure(pti);
 
 					// A nozzle at distance 0 sits at the centre and gets no leader. Its label
