@@ -107,36 +107,29 @@ namespace 自定义实体
                     gripSelection[0] is ParamModal.Param接管)
                 {
                     this.splitContainer3.Panel2Collapsed = false;
-                    object p;
                     if (gripSelection[0] is ParamModal.接管把手)
                     {
-                        p = new ParamModal.p把手(gripSelection[0] as ParamModal.接管把手);
-                        propertyGrid1.SelectedObject = p;
+                        propertyGrid1.SelectedObject = new ParamModal.p把手(gripSelection[0] as ParamModal.接管把手);
                     }
                     else if (gripSelection[0] is ParamModal.法兰盖)
                     {
-                        p = new ParamModal.p法兰盖(gripSelection[0] as ParamModal.法兰盖);
-                        propertyGrid1.SelectedObject = p;
+                        propertyGrid1.SelectedObject = new ParamModal.p法兰盖(gripSelection[0] as ParamModal.法兰盖);
                     }
                     else if (gripSelection[0] is ParamModal.密封面)
                     {
-                        p = new ParamModal.p密封面(gripSelection[0] as ParamModal.密封面);
-                        propertyGrid1.SelectedObject = p;
+                        propertyGrid1.SelectedObject = new ParamModal.p密封面(gripSelection[0] as ParamModal.密封面);
                     }
                     else if (gripSelection[0] is ParamModal.法兰)
                     {
-                        p = new ParamModal.p法兰(gripSelection[0] as ParamModal.法兰);
-                        propertyGrid1.SelectedObject = p;
+                        propertyGrid1.SelectedObject = new ParamModal.p法兰(gripSelection[0] as ParamModal.法兰);
                     }
                     else if (gripSelection[0] is ParamModal.管体)
                     {
-                        p = new ParamModal.p管体(gripSelection[0] as ParamModal.管体);
-                        propertyGrid1.SelectedObject = p;
+                        propertyGrid1.SelectedObject = new ParamModal.p管体(gripSelection[0] as ParamModal.管体);
                     }
                     else if (gripSelection[0] is ParamModal.Param接管)
                     {
-                        p = new ParamModal.p接管(gripSelection[0] as ParamModal.Param接管);
-                        propertyGrid1.SelectedObject = p;
+                        propertyGrid1.SelectedObject = new ParamModal.p接管(gripSelection[0] as ParamModal.Param接管);
                     }
                 }
                 else
@@ -268,7 +261,7 @@ namespace 自定义实体
 
         private void propertyGrid1_PropertyValueChanged(object s, PropertyValueChangedEventArgs e)
         {
-           (vdraw.ActiveDocument.Selections[vdraw.ActiveDocument.Selections.Count - 1][0] as VectorDraw.Professional.vdObjects.vdPrimary).Update();
+           vdraw.ActiveDocument.Selections[vdraw.ActiveDocument.Selections.Count - 1][0].Update();
             vdraw.ActiveDocument.Redraw(false);
         }
     }

@@ -52,8 +52,8 @@ namespace 自定义实体
                                 vdColor clr = new vdColor();
                                 clr.SetUnRegisterDocument(mDocument);
                                 clr.FromInt32(layer.Color);
-                                vdColor clr1 = clr.Clone() as vdColor;
-                                DialogResult colorResult = (new VectorDraw.Professional.Dialogs.frmColor(clr1)).ShowDialog(this);
+                                vdColor pickedColor = clr.Clone() as vdColor;
+                                DialogResult colorResult = (new VectorDraw.Professional.Dialogs.frmColor(pickedColor)).ShowDialog(this);
                                 Application.DoEvents();
 
                                 //color all cheked layers to assign color
@@ -64,18 +64,18 @@ namespace 自定义实体
                                         if (itm.ToolTipText.Equals("ON"))
                                         {
                                             CustomLayers tmpLayer = itm.Tag as CustomLayers;
-                                            tmpLayer.Color = clr1.ToInt32();
+                                            tmpLayer.Color = pickedColor.ToInt32();
                                         }
                                     }
                                 }
 
                                 break;
                             case "linetype":
-                                VectorDraw.Professional.Dialogs.GetLineTypeDialog frm = VectorDraw.Professional.Dialogs.GetLineTypeDialog.Show(mDocument, this, layer.LineType, false);
+                                VectorDraw.Professional.Dialogs.GetLineTypeDialog lineTypeDialog = VectorDraw.Professional.Dialogs.GetLineTypeDialog.Show(mDocument, this, layer.LineType, false);
                                 Application.DoEvents();
-                                if (frm.DialogResult == DialogResult.OK)
+                                if (lineTypeDialog.DialogResult == DialogResult.OK)
                                 {
-                                    VectorDraw.Professional.vdPrimaries.vdLineType ltype = mDocument.LineTypes.FindName(frm.finalSelected);
+                                    VectorDraw.Professional.vdPrimaries.vdLineType ltype = mDocument.LineTypes.FindName(lineTypeDialog.finalSelected);
 
                                     //Linetype all cheked layers to assign linetype
                                     foreach (ListViewItem itm in lstLayers.Items)
@@ -89,11 +89,11 @@ namespace 自定义实体
                                 }
                                 break;
                             case "lineweight":
-                                VectorDraw.Professional.Dialogs.GetLineWeightDialog frm1 = VectorDraw.Professional.Dialogs.GetLineWeightDialog.Show(mDocument, this, (VectorDraw.Professional.Constants.VdConstLineWeight)layer.LineWeight, false);
+                                VectorDraw.Professional.Dialogs.GetLineWeightDialog lineWeightDialog = VectorDraw.Professional.Dialogs.GetLineWeightDialog.Show(mDocument, this, (VectorDraw.Professional.Constants.VdConstLineWeight)layer.LineWeight, false);
                                 Application.DoEvents();
-                                if (frm1.DialogResult == DialogResult.OK)
+                                if (lineWeightDialog.DialogResult == DialogResult.OK)
                                 {
-                                    layer.LineWeight = (int)frm1.finalSelected;
+                                    layer.LineWeight = (int)lineWeightDialog.finalSelected;
 
                                     //Lineweight all cheked layers to assign lineweight
                                     foreach (ListViewItem itm in lstLayers.Items)
@@ -268,21 +268,21 @@ namespace 自定义实体
                     render.Refresh();
 
                     linewidth = linewidth / 100d;
-                    string str1 = "";
+                    string lineWeightText = "";
                     if (linewidth >= 0)
-                        str1 = linewidth.ToString("0.00") + " mm";
+                        lineWeightText = linewidth.ToString("0.00") + " mm";
                     else
                     {
                         if (layer.LineWeight == (int)VectorDraw.Professional.Constants.VdConstLineWeight.LW_DEFAULT)
-                            str1 = "Default";
+                            lineWeightText = "Default";
                         if (layer.LineWeight == (int)VectorDraw.Professional.Constants.VdConstLineWeight.LW_BYBLOCK)
-                            str1 = "By Block";
+                            lineWeightText = "By Block";
 
                     }
 
                     r = new Rectangle(e.Bounds.Left + e.Bounds.Width / 2, e.Bounds.Top, e.Bounds.Width / 2, e.Bounds.Height);
                     if (render.Width > 5)
-                        e.Graphics.DrawString(str1, this.Font, brush, r, format);
+                        e.Graphics.DrawString(lineWeightText, this.Font, brush, r, format);
                     break;
             }
             pen.Dispose();

@@ -120,8 +120,7 @@ namespace 自定义实体{
     	private void btnSelPrint_Click(object sender, EventArgs e)
     	{
     		FormToPrinter();
-    		DialogResult dlgResult=mprinter.PrinterSetup();
-    		if (dlgResult==DialogResult.Abort)
+    		if (mprinter.PrinterSetup()==DialogResult.Abort)
     		{
     			MessageBox.Show("您没有安装打印机！","提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
     		}

@@ -76,16 +76,16 @@ namespace 料仓.Comp
                 foreach (string item in cailiaoList)
                     frm.材料组.Add(item);
 
-                ListViewItem item_ = lvGuanBiFD.SelectedItems[0];
-                frm.Index = (item_.Index + 1).ToString();
-                frm.高度 = item_.SubItems[1].Text;
-                frm.厚度 = item_.SubItems[2].Text;
-                frm.材料 = item_.SubItems[3].Text;
+                ListViewItem selected = lvGuanBiFD.SelectedItems[0];
+                frm.Index = (selected.Index + 1).ToString();
+                frm.高度 = selected.SubItems[1].Text;
+                frm.厚度 = selected.SubItems[2].Text;
+                frm.材料 = selected.SubItems[3].Text;
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
-                    item_.SubItems[1].Text = frm.高度;
-                    item_.SubItems[2].Text = frm.厚度;
-                    item_.SubItems[3].Text = frm.材料;
+                    selected.SubItems[1].Text = frm.高度;
+                    selected.SubItems[2].Text = frm.厚度;
+                    selected.SubItems[3].Text = frm.材料;
                 }
             }
         }
@@ -103,8 +103,7 @@ namespace 料仓.Comp
                 // bands 2 and 3.
                 for (int i = lvGuanBiFD.SelectedItems[0].Index + 1; i < lvGuanBiFD.Items.Count; i++)
                 {
-                    ListViewItem item_ = lvGuanBiFD.Items[i];
-                    item_.Text = "第" + i + "带分带";
+                    lvGuanBiFD.Items[i].Text = "第" + i + "带分带";
                 }
                 lvGuanBiFD.SelectedItems[0].Remove();
             }
@@ -119,8 +118,7 @@ namespace 料仓.Comp
             fendai.Clear();
             foreach (ListViewItem item in lvGuanBiFD.Items)
             {
-                string content = item.SubItems[1].Text + ";" + item.SubItems[2].Text + ";"+item.SubItems[3].Text;
-                fendai.Add(content);
+                fendai.Add(item.SubItems[1].Text + ";" + item.SubItems[2].Text + ";"+item.SubItems[3].Text);
             }
         }
     }
