@@ -339,16 +339,12 @@ namespace ParamModal
         /// FillShapeEntities.
         /// </summary>
         List<vdFigure> allentites = new List<vdFigure>();
-        void CreateAllfigure()
-        {
-            CreateAllfigure1();
-        }
         /// <summary>
         /// Builds the left and right halves as mirror images. With the defaults and 比例 1: the neck
         /// height is 14 - 9.6 = 4.4, the bore edge is x = 11.25, the bolt hole spans 22.15 to
         /// 38.15, the rim is at 45, and the raised face reaches x = 17.45 and y = 16.
         /// </summary>
-        void CreateAllfigure1()
+        void CreateAllfigure()
         {
             allentites.Clear();
             vdColor _c = new vdColor(Color.Red);

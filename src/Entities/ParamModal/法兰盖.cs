@@ -236,10 +236,6 @@ namespace ParamModal
 
         private void CreateAllfigure()
         {
-            CreateAllfigure1();
-        }
-        private void CreateAllfigure1()
-        {
             allentites.Clear();
             vdDimension dim;
             vdColor figurecolor = new vdColor(System.Drawing.Color.Red);
